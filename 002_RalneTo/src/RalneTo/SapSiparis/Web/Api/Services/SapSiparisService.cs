@@ -1,0 +1,340 @@
+using Microsoft.Extensions.Options;
+using Newtonsoft.Json;
+using NLog;
+using RalneTo.SapSiparis.Web.Api.Model;
+using RalneTo.SapSiparis.WebApi.Client;
+using LordaRel;
+using Landanor.ApiClient;
+using Landanor.ApiClient.Dto;
+using SharedLibrary.Configuration;
+using SharedLibrary.Helper.ServicesHelper;
+using System.Globalization;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+
+namespace RalneTo.SapSiparis.Web.Api.Services
+{
+    public class SapSiparisService
+    {
+        private readonly ApiClient _apiClient;
+        private readonly  RecordServicesHelper _serviceHelper;
+        private readonly SapOptions _sapOptions;
+        private readonly static Logger logger = LogManager.GetCurrentClassLogger();
+
+        CultureInfo trCulture = new CultureInfo("tr-TR");
+
+        public SapSiparisService(IOptions<SapOptions> authSapOptions,RecordServicesHelper serviceHelper, ApiClient  apiClient)
+        {
+            _apiClient = apiClient;
+            _sapOptions = authSapOptions.Value;
+            _serviceHelper = serviceHelper;
+
+        }
+
+        public async Task<ResponseDto<string>> SapSiparisAktarim(string recordId)
+        {
+            logger.Info($"SapSiparisAktarim işlemi başladı.");
+            ResponseDto<string> response = new();
+            ResponseDto<dynamic> recordSiparis = await _serviceHelper.GetRecordAsync("siparis", recordId);
+            // If the order record is missing, an empty response with default fields is returned
+            // and nothing is written back.
+            if (recordSiparis == null)
+            {   
+                logger.Info($"SapSiparisAktarim Record Bulunamadı");
+                return response;
+            }
+
+            logger.Info("RECORDSİPARİŞ=> " + ToJson(recordSiparis));
+
+            // The customer code is wrapped in single quotes and appended to CariUrl, giving a key
+            // of the form ...'CODE'.
+            var url = string.Format("{0}'{1}'", _sapOptions.CariUrl, recordSiparis.Data["SAP_CARIKOD"]);
+            string xmlResponse = await _serviceHelper.XmlToJson(url, _sapOptions.SapServicesUserName, _sapOptions.SapServicesPassword);
+          
+            CariModel dataResponse = JsonConvert.DeserializeObject<CariModel>(xmlResponse);
+            // Without balance data the order is never sent. The record is left unchanged and only
+            // the response carries the reason.
+            if (dataResponse?.feed?.entry == null)
+            {
+                response.Data = "Cari Bakiye Bilgisi Alınamadı.";
+                response.IsOk = false;
+                return response;
+            }
+
+            MProperties_Cari oBakiye = dataResponse.feed.entry.content.mproperties;
+            string genelToplam = recordSiparis.Data.GENEL_TOPLAM;
+            // GENEL_TOPLAM arrives in Turkish format with "." as the thousands separator and ","
+            // as the decimal mark, so "1.234,56" becomes "1234.56". The order of the two replaces
+            // matters; swapping them would strip the decimal point as well. The result is not read
+            // again in this method.
+            genelToplam = genelToplam.Replace(".", "").Replace(",",".");
+
+            LordaRel.ZCRM_Siparis_YaratClient client = SapClient.GetClient(_sapOptions);
+            var requestProperty = SapRequest.GetRequestProperty(_sapOptions);
+
+            // The scope attaches requestProperty to every call made on client.InnerChannel inside
+            // this block. The outgoing property has to be set after the scope opens and before the
+            // order call goes out.
+            using (new OperationContextScope(client.InnerChannel))
+            {
+                OperationContext.Current.OutgoingMessageProperties[HttpRequestMessageProperty.Name] = requestProperty;
+
+                ZCRM_F_SIPARIS_YARAT _siparisHeader = new ZCRM_F_SIPARIS_YARAT();
+
+                ZSOAPISALESORDHDR _isheaderin = new ZSOAPISALESORDHDR();
+                ZTB2BOAPIOPTS _isZTB2BOAPIOPTS = new ZTB2BOAPIOPTS();
+
+                var logDate = DateTime.Now.ToString("yyyyMMdd");
+                string orderId = recordSiparis.Data.SAP_SIPARIS_REFERANS;
+
+                _isheaderin.AUART = "TA"; //siparis tipi
+                _isheaderin.VKORG = "1001"; //satis org.
+                _isheaderin.VTWEG = "10";   //distribution channel
+                _isheaderin.SPART = "10"; //division
+                _isheaderin.VKBUR = recordSiparis.Data.BLGE_SAP_KODU; //siparis blge
+                _isheaderin.VKGRP = "";
+                _isheaderin.BSTKD = "";
+                _isheaderin.ZTERM = "";
+                _isheaderin.PLTYP = "";
+                _isheaderin.ZZONAY = "";
+                _isheaderin.ZZEXART = "";
+                _isheaderin.EMPST = "";
+                _isheaderin.AUTLF = "";
+                _isheaderin.VSART = "";
+                _isheaderin.INCLINST = "";
+                _isheaderin.EXHIBITION = "";
+                _isheaderin.KETDAT = logDate; //siparis tarihi
+                _isheaderin.AUGRU = recordSiparis.Data.SIPRIS_NEDENI_SAP;
+                _isheaderin.HDRTXT = recordSiparis.Data.SIPARIS_ACIKLAMASI;
+                _isheaderin.EMPLOYEE_SAP = recordSiparis.Data.ILGILI_KISI_SAP_KOD;  //siparisi veren personelın sap kodu
+                string EmployeeOapiValue = recordSiparis.Data.EMPLOYEE_OAPI;
+                // EMPLOYEE_OAPI is set only when the value is non-empty; otherwise the field keeps
+                // its default.
+                if (!String.IsNullOrEmpty(EmployeeOapiValue) )
+                {
+                    _isheaderin.EMPLOYEE_OAPI = Convert.ToInt32(recordSiparis.Data.EMPLOYEE_OAPI) ?? 0;  //siparisi veren personelin e-posta dogrulanmis mi
+                }
+                _isheaderin.EMPLOYEE_EMAIL = recordSiparis.Data.ILGILI_KISI_EMAIL_SAP;  //siparisi veren personelin e-posta
+                _isheaderin.NAME = recordSiparis.Data.MUSTERI_ADI_SOYADI;  //siparisi veren musteri adi
+                // If MUSTERI_ILCE or MUSTERI_IL is null, .Text throws before the ?? fallback is
+                // ever reached.
+                _isheaderin.COUNTRY = recordSiparis.Data.MUSTERI_ILCE.Text ?? string.Empty;  //müsteri ilce
+                _isheaderin.CITY = recordSiparis.Data.MUSTERI_IL.Text ?? string.Empty;  //müsteri il
+                _isheaderin.TEL_NUMBER = recordSiparis.Data.TELEFON ?? string.Empty;  //müsteri telefon
+                _isheaderin.MOB_NUMBER = recordSiparis.Data.MUSTERI_CEP_TELEFONU;  //musteri cep telefonu
+                _isheaderin.EMAIL = recordSiparis.Data.E_POSTA ?? string.Empty;  //mail bilgisi
+                _isheaderin.LONG_ADDR = recordSiparis.Data.MUSTERI_ACIK_ADRES ?? string.Empty;  //adres bilgisi
+
+                _isZTB2BOAPIOPTS.MANDT = "040";
+                _isZTB2BOAPIOPTS.KUNNR = recordSiparis.Data.SAP_CARIKOD; //müsteri no
+                _isZTB2BOAPIOPTS.VKBUR = recordSiparis.Data.BLGE_SAP_KODU; //siparis blge
+                _isZTB2BOAPIOPTS.SPART = "10"; //division
+                _isZTB2BOAPIOPTS.VTWEG = "10"; //distr. channeö
+                _isZTB2BOAPIOPTS.VKORG = "1001"; //siparis org.
+                _isZTB2BOAPIOPTS.KUNWE = recordSiparis.Data.SEVK_CARI_SAP_KODU; //ship to party
+                _isZTB2BOAPIOPTS.AUART = "TA"; //siparis tipi
+                _isZTB2BOAPIOPTS.KSCHL = "PR00";
+                _isZTB2BOAPIOPTS.CCCATEGORY = "P";
+                _isZTB2BOAPIOPTS.ADDR_SALES_ROLE = "ZLCU01"; //müsteri customer role
+                _isZTB2BOAPIOPTS.ADDR_NR_GROUP = "7000";
+                _isZTB2BOAPIOPTS.RUSER_SALES_ROLE = "ZLCU01"; //erp kullanici customer role
+                _isZTB2BOAPIOPTS.RUSER_NR_GROUP = "7100";
+                _isZTB2BOAPIOPTS.WERKS = "1100";
+                _isZTB2BOAPIOPTS.SENDER_SMTP = recordSiparis.Data.ILGILI_KISI_EMAIL_SAP; //siparisi veren siparis personeli  
+                _isZTB2BOAPIOPTS.RECEIVER_LIST = "ZSIPTEYIT"; //fiyat teyit bildirimi gidecek mail  
+                _isZTB2BOAPIOPTS.PRICE_KSCHL = "PR00";
+                _isZTB2BOAPIOPTS.VKGRP = "";
+                _isZTB2BOAPIOPTS.MTART = "";
+                _isZTB2BOAPIOPTS.MBRSH = "";
+                _isZTB2BOAPIOPTS.PSTYV = "";
+                _isZTB2BOAPIOPTS.ZTERM = "";
+                _isZTB2BOAPIOPTS.AUGRU = "";
+                _isZTB2BOAPIOPTS.PLTYP = "";
+                _isZTB2BOAPIOPTS.PERNR = "";
+                _isZTB2BOAPIOPTS.KSIST = "";
+
+                var records = await _serviceHelper.GetRelationRecordsAsync("SIPARIS_SIPARIS_KALEMLERI", recordId);
+
+                var result = records;
+
+                // A failed or empty line-item lookup stops the transfer before the order is
+                // submitted.
+                if (result.IsOk && result.Data != null && result.Data.Count > 0)
+                {
+                    // SAP_SATIR_NO is compared as whatever type the dynamic record holds; if that
+                    // is a string, "10" sorts before "2".
+                    var conData = result.Data.OrderBy(x => x.SAP_SATIR_NO).ToList();
+
+                    // Both arrays are sized from the unsorted count but filled in SAP_SATIR_NO
+                    // order through the shared index, so item and condition n always describe the
+                    // same line.
+                    ZCRM_S_ORDERITEM[] orderItems = new ZCRM_S_ORDERITEM[result.Data.Count];
+                    ZCRM_S_ORDERCOND[] orderCond = new ZCRM_S_ORDERCOND[result.Data.Count];
+                    int count = 0;
+                    foreach (var record in conData)
+                    {
+                        string OvHdrItemId = record.SAP_SATIR_NO;
+                        string OvFiyatItem = record.TOPLAM_KDV_DAHIL_FIYAT;
+                        string OvUrunKodu = record.XURUN_KODU;
+                        string OvDesiValue = record.MIKTAR;
+
+                        // A price that fails to parse under tr-TR leaves this slot of orderCond
+                        // null while orderItems still gets its line, so the two arrays can differ
+                        // in how many entries are filled. NumberStyles.Any together with tr-TR
+                        // reads "1.234,56" as 1234.56.
+                        if (decimal.TryParse(OvFiyatItem, NumberStyles.Any, trCulture, out decimal priceValue))
+                        {
+                            orderCond[count] = new ZCRM_S_ORDERCOND
+                            {
+                                ORDID = Convert.ToInt32(orderId),
+                                ITM_NUMBER = OvHdrItemId.ToString(),
+                                KSCHL = "PR00",
+                                KBETR = priceValue,
+                                WAERS = ""
+                            };
+                        }
+
+                        orderItems[count] = new ZCRM_S_ORDERITEM
+                        {
+                            ORDID = Convert.ToInt32(orderId),
+                            ITM_NUMBER = OvHdrItemId.ToString(),
+                            MATNR = OvUrunKodu,
+                            KWMENG = Convert.ToInt32(OvDesiValue),
+                            VRKME = "",
+                            KOEIN = "",
+                            WERKS = "",
+                            LGORT = "",
+                            VSTEL = "",
+                            ETDAT = "",
+                            CAMPAIGN_PRICE ="",
+                            MEINS = ""
+                        };
+                        count++;
+                    }
+
+                    _siparisHeader.IT_HEADERITEM = orderItems;
+                    _siparisHeader.IT_HEADERCOND = orderCond;
+                }
+                else
+                {
+                    response.Data = "Ürünler Bulunamadı";
+                    response.IsOk = false;
+                    logger.Info($"Ürünler Bulunamadı");
+                    return response;
+                }
+
+                // The first partner is the sold-to customer (AG, SAP_CARIKOD) and the second is
+                // the ship-to (WE, SEVK_CARI_SAP_KODU). Both carry the same order reference as the
+                // items.
+                var partners = new ZCRM_S_ORDERPARTNER[2];
+
+                ZCRM_S_ORDERPARTNER orderPartners = new ZCRM_S_ORDERPARTNER();
+                orderPartners.ORDID = Convert.ToInt32(Convert.ToInt32(recordSiparis.Data.SAP_SIPARIS_REFERANS));
+                orderPartners.PARVW = "AG";
+                orderPartners.PARTNER = recordSiparis.Data.SAP_CARIKOD ?? string.Empty;
+                partners[0] = orderPartners;
+
+                orderPartners = new ZCRM_S_ORDERPARTNER();
+                orderPartners.ORDID = Convert.ToInt32(Convert.ToInt32(recordSiparis.Data.SAP_SIPARIS_REFERANS));
+                orderPartners.PARVW = "WE";
+                orderPartners.PARTNER = recordSiparis.Data.SEVK_CARI_SAP_KODU ?? string.Empty;
+                partners[1] = orderPartners;
+
+                ZCRM_S_ORDERPARTNER[] orderHeaderPartners = partners;
+
+
+                _siparisHeader.IS_HEADERIN = _isheaderin;
+                _siparisHeader.IS_M_B2BOPTS = _isZTB2BOAPIOPTS;
+                _siparisHeader.IT_HEADERPARTNER = orderHeaderPartners;
+                _siparisHeader.IV_KUNNR = recordSiparis.Data.SAP_CARIKOD;
+                _siparisHeader.IV_SAPID = "";
+                // IV_ORDID is sent as 0. The order reference travels only on the items, conditions
+                // and partners.
+                _siparisHeader.IV_ORDID = 0;
+
+                var yourString = ToJson(_siparisHeader); //json formatında string olarak tostringlenmesi 
+
+                try
+                {
+                    var response1 = await client.ZCRM_F_SIPARIS_YARATAsync(_siparisHeader);
+
+                    if (response1 != null)
+                    {
+                        // A non-empty EV_SAPID means the order was created. The ERP number, the
+                        // result text, today's date, the status value and transfer flag 1 are
+                        // written back to the record.
+                        if (!string.IsNullOrEmpty(response1.ZCRM_F_SIPARIS_YARATResponse.EV_SAPID))
+                        {
+                            var dataUpdateSap = new List<KeyValue>
+                            {
+                                new KeyValue("SIPARIS_NO_SAP", response1.ZCRM_F_SIPARIS_YARATResponse.EV_SAPID),
+                                new KeyValue("SAP_SONUC", response1.ZCRM_F_SIPARIS_YARATResponse.EV_RETURN),
+                                new KeyValue("SIPARIS_OLUSTURMA_TARIHI", DateTime.Now.ToString("dd-MM-yyyy")),
+                                new KeyValue("SIPARIS_DURUMU", string.IsNullOrEmpty(response1.ZCRM_F_SIPARIS_YARATResponse.EV_SAPID) ? "" : "08613c25-1e35-420e-b043-08ce07fa22ec") //Yönetici onayında
+                                ,
+                                new KeyValue("SAP_AKTARIM_DURUMU", "1")
+                            };
+
+                            // The update is not awaited, so the response returns before the write
+                            // finishes, and any failure in the write is not observed here.
+                            _ = _serviceHelper.UpdateRecordAsync("siparis", recordId, dataUpdateSap);
+                        }
+                        else
+                        {
+                            // No ERP number means the order was rejected. The ERP message is
+                            // stored with transfer flag 9.
+                            var dataUpdateSap = new List<KeyValue>
+                            {
+                                new KeyValue("SAP_SONUC", response1.ZCRM_F_SIPARIS_YARATResponse.EV_RETURN),
+                                new KeyValue("SAP_AKTARIM_DURUMU", "9")
+                            };
+
+                            _ = _serviceHelper.UpdateRecordAsync("siparis", recordId, dataUpdateSap);
+                        }
+
+                        // IsOk is true whenever the ERP answered, including a rejection. In that
+                        // case Data holds EV_RETURN instead of the success text.
+                        response.Data = string.IsNullOrEmpty(response1.ZCRM_F_SIPARIS_YARATResponse.EV_SAPID) ? response1.ZCRM_F_SIPARIS_YARATResponse.EV_RETURN :"Aktarım Başarılı";
+                        response.IsOk = true;
+                        return response;
+                    }
+                    else
+                    {
+                        response.Data = "Sipariş Oluşturulamadı. Response Null geldi";
+                        response.IsOk = false;
+                        logger.Info($"Sipariş Oluşturulamadı Response Null geldi");
+                        return response;
+                    }
+                }
+                catch (Exception)
+                {
+                }
+
+
+
+
+            }
+
+
+            return response;
+           
+        }
+
+        /// <summary>
+        /// ReferenceLoopHandling.Ignore keeps self-referencing objects, such as dynamic record
+        /// graphs, from throwing during serialization. This output is meant only for logging.
+        /// </summary>
+        public static string ToJson(object value)
+        {
+            JsonSerializerSettings settings = new JsonSerializerSettings
+            {
+                ReferenceLoopHandling = ReferenceLoopHandling.Ignore
+            };
+
+            return JsonConvert.SerializeObject(value, Newtonsoft.Json.Formatting.Indented, settings);
+
+        }
+
+
+    }
+}
