@@ -6,7 +6,6 @@ using System.Text.RegularExpressions;
 using Newtonsoft.Json;
 using Landanor.ApiClient.Dto;
 using Landanor.ApiClient.Model;
-using Unidecoding;
 
 namespace Landanor.ApiClient.Helpers;
 

@@ -4,7 +4,6 @@ namespace Landanor.ApiClient.Helpers;
 
 internal static partial class Unidecoder
 {
-    private static readonly Dictionary<int, string[]> characters;
 
     /// <summary>
     /// Chars below 128 pass through unchanged; other chars map through a per-section table, and
