@@ -1,6 +1,5 @@
 using Microsoft.AspNetCore.Mvc;
 using RalneTo.SapSiparis.Web.Api.Filters;
-using Landanor.ApiClient.ApiHelper.ResultHelper;
 using Landanor.ApiClient.Dto;
 
 namespace RalneTo.SapSiparis.Web.Api.Controllers

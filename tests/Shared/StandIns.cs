@@ -1,0 +1,34 @@
+using Landanor.ApiClient;
+using Landanor.ApiClient.Request;
+using Microsoft.AspNetCore.Builder;
+
+namespace Tests.Shared;
+
+/// <summary>
+/// Starts the stand-ins on free loopback ports with their sample seeds, and builds ApiClients
+/// against the CRM stand-in.
+/// </summary>
+public static class StandIns
+{
+    public static string RepoFile(string path)
+    {
+        var dir = new DirectoryInfo(AppContext.BaseDirectory);
+        while (!Directory.Exists(Path.Combine(dir.FullName, "stubs"))) dir = dir.Parent;
+        return Path.Combine(dir.FullName, path);
+    }
+
+    public static ApiClient Client(string crmUrl, string password = "Api.Pass123") =>
+        new(crmUrl, new LoginRequest { Email = "api@example.com", Password = password, ApiToken = "stub-api-token" });
+
+    public static Task<(WebApplication App, string Url)> StartCrm(string seed = null) =>
+        Start(Stubs.Crm.CrmStub.Build("http://127.0.0.1:0", seed ?? RepoFile("stubs/Crm/seed.json")));
+
+    public static Task<(WebApplication App, string Url)> StartSap() =>
+        Start(Stubs.Sap.SapStub.Build("https://127.0.0.1:0", RepoFile("stubs/Sap/seed.json"), RepoFile("stubs/Sap/certs")));
+
+    private static async Task<(WebApplication, string)> Start(WebApplication app)
+    {
+        await app.StartAsync();
+        return (app, app.Urls.First());
+    }
+}
