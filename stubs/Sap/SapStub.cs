@@ -1,6 +1,6 @@
 // Stand-in for the ERP (SAP), which can't be had here. It serves, over HTTPS with the certificate
-// that make-cert.sh makes and trusts, the SOAP 1.2 operation ZCRM_F_SIPARIS_YARAT and the
-// customer balance feed, from the seed JSON file given at start, behind a basic-auth check.
+// that make-cert.sh makes and trusts, the SOAP 1.2 operations ZCRM_F_SIPARIS_YARAT and
+// ZQM_F_KONT_PARTISI_SONUCLARI and the customer balance feed, from the seed JSON file given at start, behind a basic-auth check.
 // Start: dotnet run --project stubs/Sap -- https://localhost:5443 "$PWD/stubs/Sap/seed.json" "$PWD/stubs/Sap/certs"
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
@@ -63,11 +63,13 @@ public static class SapStub
 }
 
 /// <summary>
-/// The seed's basic-auth user, customers, materials, next order number and customer balances.
+/// The seed's basic-auth user, customers, materials, next order number, customer balances and
+/// inspection lots.
 /// </summary>
 public class SapStore(JsonObject seed)
 {
     private static readonly XNamespace Rfc = "urn:sap-com:document:sap:rfc:functions";
+    private static readonly XNamespace McStyle = "urn:sap-com:document:sap:soap:functions:mc-style";
     private static readonly XNamespace Atom = "http://www.w3.org/2005/Atom";
     private static readonly XNamespace Metadata = "http://schemas.microsoft.com/ado/2007/08/dataservices/metadata";
     private static readonly XNamespace Data = "http://schemas.microsoft.com/ado/2007/08/dataservices";
@@ -83,6 +85,7 @@ public class SapStore(JsonObject seed)
     public XElement Answer(XElement call) => call.Name.LocalName switch
     {
         "ZCRM_F_SIPARIS_YARAT" => CreateOrder(call),
+        "ZqmFKontPartisiSonuclari" => InspectionResults(call),
         _ => throw new InvalidOperationException($"Operation {call.Name.LocalName} is not served.")
     };
 
@@ -112,6 +115,29 @@ public class SapStore(JsonObject seed)
         }
         return new XElement(Rfc + "ZCRM_F_SIPARIS_YARATResponse", new XElement("EV_RETURN", message), new XElement("EV_SAPID", sapId));
     }
+
+    /// <summary>
+    /// The inspection lot of each asked batch of the material, with its characteristics, and a
+    /// message; no lot gives no EtData and a message saying so.
+    /// </summary>
+    private XElement InspectionResults(XElement call)
+    {
+        var material = (string)call.Element("IMatnr") ?? "";
+        var batches = call.Element("ItCharg")?.Elements("item").Select(i => (string)i).ToList() ?? [];
+        var lots = seed["inspectionLots"]!.AsArray()
+            .Where(l => (string)l!["material"] == material && batches.Contains((string)l["batch"])).ToList();
+        var message = lots.Count == 0
+            ? $"Malzeme {material}, parti {string.Join(", ", batches)} için kontrol partisi bulunamadı."
+            : $"{lots.Count} kontrol partisi sonucu okundu.";
+        return new XElement(McStyle + "ZqmFKontPartisiSonuclariResponse",
+            new XElement("EsReturn", new XElement("Message", message)),
+            new XElement("EtData", lots.Select(Lot)));
+    }
+
+    private static XElement Lot(JsonNode lot) => new("item",
+        new[] { "Werks", "Dosno", "Insplot", "Art" }.Select(f => new XElement(f, (string)lot[f])),
+        new XElement("DataO", new XElement("item", new XElement("DataR",
+            lot["characteristics"]!.AsArray().Select(c => new XElement("item", c!.AsObject().Select(p => new XElement(p.Key, (string)p.Value))))))));
 
     /// <summary>
     /// An Atom feed with one entry whose m:properties carry the customer's balance, or none for an

@@ -75,7 +75,7 @@ namespace SharedLibrary.Helpers
         /// Returns the records of the named view unfiltered, with the whole response passed back
         /// unchanged.
         /// </summary>
-        public async Task<ResponseDto<List<object>>> GetRecordsAsync(string objectKey, string viewFilterFormulaName)
+        public async Task<ResponseDto<List<dynamic>>> GetRecordsAsync(string objectKey, string viewFilterFormulaName)
         {
             return await _apiClient.GetRecords(new GetRecordsRequest()
             {

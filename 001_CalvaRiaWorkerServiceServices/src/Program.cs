@@ -1,0 +1,5 @@
+using CalvaRia.WorkerService;
+
+var builder = Host.CreateApplicationBuilder(args);
+builder.AddPartiSonucWorker();
+builder.Build().Run();
