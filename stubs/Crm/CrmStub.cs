@@ -1,6 +1,7 @@
 // Stand-in for the CRM API, which can't be had here. It serves the calls that ApiClient makes, on
 // loopback, over records held in memory from a seed JSON file: sign-in with a JWT, Bearer check,
-// view and ad hoc criteria, lookups as {"PublicId", "Text"}, relation records, create and update.
+// view and ad hoc criteria, lookups as {"PublicId", "Text"}, relation records, create and update;
+// its /generalhub sends the seed's maintenance entry to every client every two seconds.
 // Start: dotnet run --project stubs/Crm -- http://127.0.0.1:5080 stubs/Crm/seed.json
 using System.IdentityModel.Tokens.Jwt;
 using System.Security.Claims;
@@ -11,6 +12,7 @@ using Landanor.ApiClient.Model;
 using Landanor.ApiClient.Request;
 using Landanor.ApiClient.Response;
 using Microsoft.AspNetCore.Authentication.JwtBearer;
+using Microsoft.AspNetCore.SignalR;
 using Microsoft.IdentityModel.Tokens;
 
 namespace Stubs.Crm;
@@ -28,6 +30,8 @@ public static class CrmStub
         var builder = WebApplication.CreateBuilder();
         builder.WebHost.UseUrls(url);
         builder.Services.AddSingleton(store);
+        builder.Services.AddSignalR();
+        builder.Services.AddHostedService<MaintenanceBroadcast>();
         builder.Services.AddAuthorization();
         builder.Services.AddAuthentication(JwtBearerDefaults.AuthenticationScheme).AddJwtBearer(o =>
             o.TokenValidationParameters = new TokenValidationParameters
@@ -62,6 +66,8 @@ public static class CrmStub
             };
         });
 
+        app.MapHub<GeneralHub>("/generalhub");
+
         var record = app.MapGroup("/api/Record").RequireAuthorization();
         record.MapPost("/GetRecords", (GetRecordsRequest r) => store.Run(() => store.GetRecords(r)));
         record.MapPost("/GetRecord", (GetRecordRequest r) => store.Run(() => store.GetRecord(r)));
@@ -69,6 +75,24 @@ public static class CrmStub
         record.MapPost("/CreateRecord", (PostRecordRequestParameters r) => store.Run(() => store.Save(r, true)));
         record.MapPost("/UpdateRecord", (PostRecordRequestParameters r) => store.Run(() => store.Save(r, false)));
         return app;
+    }
+}
+
+public class GeneralHub : Hub;
+
+/// <summary>
+/// Sends MaintenanceModeChannel to every client every two seconds, so that a client that
+/// registers its handler after connecting still gets it.
+/// </summary>
+public class MaintenanceBroadcast(IHubContext<GeneralHub> hub, CrmStore store) : BackgroundService
+{
+    protected override async Task ExecuteAsync(CancellationToken stoppingToken)
+    {
+        while (!stoppingToken.IsCancellationRequested)
+        {
+            await hub.Clients.All.SendAsync("MaintenanceModeChannel", store.Maintenance, stoppingToken);
+            await Task.Delay(TimeSpan.FromSeconds(2), stoppingToken);
+        }
     }
 }
 
@@ -80,6 +104,8 @@ public class CrmStore(JsonObject seed)
 {
     private readonly object gate = new();
     private JsonObject Objects => seed["objects"]!.AsObject();
+
+    public MaintenanceModeResponse Maintenance => seed["maintenance"].Deserialize<MaintenanceModeResponse>();
 
     public JsonNode FindUser(LoginRequest login) =>
         seed["users"]!.AsArray().FirstOrDefault(u =>
