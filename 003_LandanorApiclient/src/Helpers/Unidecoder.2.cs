@@ -4,7 +4,6 @@ namespace Landanor.ApiClient.Helpers;
 
 internal static partial class Unidecoder
 {
-
     /// <summary>
     /// Chars below 128 pass through unchanged; other chars map through a per-section table, and
     /// chars whose section has no table are dropped.
