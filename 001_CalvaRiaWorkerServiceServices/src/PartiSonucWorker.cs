@@ -1,6 +1,4 @@
 using CalvaRia.WorkerService.Services;
-using Landanor.ApiClient;
-using Landanor.ApiClient.Request;
 using Microsoft.Extensions.Options;
 using SharedLibrary.Configuration;
 using SharedLibrary.Helpers;
@@ -34,11 +32,7 @@ public static class PartiSonucWorkerSetup
     {
         builder.Services.Configure<SapProjectOptions>(builder.Configuration.GetSection(nameof(SapProjectOptions)));
         builder.Services.Configure<AuthOptions>(builder.Configuration.GetSection(nameof(AuthOptions)));
-        builder.Services.AddSingleton(sp =>
-        {
-            var auth = sp.GetRequiredService<IOptions<AuthOptions>>().Value;
-            return new ApiClient(auth.ApiAddress, new LoginRequest { Email = auth.ApiUserEmail, Password = auth.ApiUserPassword, ApiToken = auth.ApiToken });
-        });
+        builder.Services.AddSingleton(sp => sp.GetRequiredService<IOptions<AuthOptions>>().Value.CreateApiClient());
         builder.Services.AddSingleton<ApiRecordHelper>();
         builder.Services.AddSingleton<PartiSonucSapService>();
         builder.Services.AddHostedService<PartiSonucWorker>();

@@ -1,6 +1,4 @@
 using DotNetEnv;
-using Landanor.ApiClient;
-using Landanor.ApiClient.Request;
 using Microsoft.Extensions.Options;
 using RalneTo.SapSiparis.Web.Api.Services;
 using SharedLibrary.Configuration;
@@ -12,11 +10,7 @@ Env.Load();
 var builder = WebApplication.CreateBuilder(args);
 builder.Services.Configure<SapOptions>(builder.Configuration.GetSection(nameof(SapOptions)));
 builder.Services.Configure<AuthOptions>(builder.Configuration.GetSection(nameof(AuthOptions)));
-builder.Services.AddSingleton(sp =>
-{
-    var auth = sp.GetRequiredService<IOptions<AuthOptions>>().Value;
-    return new ApiClient(auth.ApiAddress, new LoginRequest { Email = auth.ApiUserEmail, Password = auth.ApiUserPassword, ApiToken = auth.ApiToken });
-});
+builder.Services.AddSingleton(sp => sp.GetRequiredService<IOptions<AuthOptions>>().Value.CreateApiClient());
 builder.Services.AddSingleton<RecordServicesHelper>();
 builder.Services.AddScoped<SapSiparisService>();
 builder.Services.AddControllers();

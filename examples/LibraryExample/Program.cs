@@ -2,9 +2,7 @@
 // token claims, record create, find, update, read and relation records, a formula name, and the
 // maintenance-mode watch. Settings come from appsettings.json or arguments such as
 // --AuthOptions:ApiAddress=http://127.0.0.1:5080.
-using Landanor.ApiClient;
 using Landanor.ApiClient.Helpers;
-using Landanor.ApiClient.Request;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Hosting;
 using SharedLibrary.Configuration;
@@ -14,7 +12,7 @@ using SharedLibrary.Helpers;
 var configuration = Host.CreateApplicationBuilder(new HostApplicationBuilderSettings { Args = args, ContentRootPath = AppContext.BaseDirectory }).Configuration;
 var auth = configuration.GetSection(nameof(AuthOptions)).Get<AuthOptions>();
 var general = configuration.GetSection(nameof(GeneralOptions)).Get<GeneralOptions>();
-var client = new ApiClient(auth.ApiAddress, new LoginRequest { Email = auth.ApiUserEmail, Password = auth.ApiUserPassword, ApiToken = auth.ApiToken });
+var client = auth.CreateApiClient();
 
 var login = await client.Login();
 if (!login.IsOk)

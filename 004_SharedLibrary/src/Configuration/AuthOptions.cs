@@ -1,3 +1,6 @@
+using Landanor.ApiClient;
+using Landanor.ApiClient.Request;
+
 namespace SharedLibrary.Configuration
 {
     /// <summary>
@@ -9,5 +12,11 @@ namespace SharedLibrary.Configuration
         public string ApiAddress { get; set; }
         public string ApiUserEmail { get; set; }
         public string ApiUserPassword { get; set; }
+
+        /// <summary>
+        /// A CRM client at ApiAddress that signs in with these credentials.
+        /// </summary>
+        public ApiClient CreateApiClient() =>
+            new(ApiAddress, new LoginRequest { Email = ApiUserEmail, Password = ApiUserPassword, ApiToken = ApiToken });
     }
 }
