@@ -1,6 +1,7 @@
 // Example of the two libraries against the CRM (or its stand-in with the sample seed): sign-in and
-// token claims, record create, find, update, read and relation records, a formula name, and the
-// maintenance-mode watch. Settings come from appsettings.json or arguments such as
+// token claims, an order of its own with a line created, found, updated and read back, that order's
+// relation records, a formula name, and the maintenance-mode watch. The seeded records stay as they are.
+// Settings come from appsettings.json or arguments such as
 // --AuthOptions:ApiAddress=http://127.0.0.1:5080.
 using Landanor.ApiClient.Helpers;
 using Microsoft.Extensions.Configuration;
@@ -23,10 +24,11 @@ if (!login.IsOk)
 var token = new TokenOptions(login.Token);
 Console.WriteLine($"Signed in as {token.CurrentUserName} (id {token.Id}, company {token.CompanyId}, culture {token.Culture}), token from {token.Iss} for {token.Aud}, expires at {token.Exp}");
 
-const string order = "0D000000000000000000000000000001";
 var records = new ApiRecordHelper(client);
 var services = new RecordServicesHelper(client);
 var code = "EX-" + UidHelper.GetUid()[..6];
+var order = (await records.CreateRecordAsync("siparis", [new("SAP_SIPARIS_REFERANS", code)])).Data?.RecordPublicId;
+Console.WriteLine($"Created order {order}");
 var created = await records.CreateRecordAsync("siparis-kalem",
     [new("SIPARIS", order), new("SAP_SATIR_NO", "90"), new("XURUN_KODU", code), new("MIKTAR", "1")]);
 var id = await records.GetRecordIdAsync("siparis-kalem", "SIPARIS_KALEM_TUMU", "XURUN_KODU", code, code);
