@@ -27,7 +27,7 @@ Console.WriteLine($"Signed in as {token.CurrentUserName} (id {token.Id}, company
 var records = new ApiRecordHelper(client);
 var services = new RecordServicesHelper(client);
 var code = "EX-" + UidHelper.GetUid()[..6];
-var order = (await records.CreateRecordAsync("siparis", [new("SAP_SIPARIS_REFERANS", code)])).Data?.RecordPublicId;
+var order = (await records.CreateRecordAsync("siparis", [new("SAP_SIPARIS_REFERANS", code)])).Data?.RecordPublicId.ToString();
 Console.WriteLine($"Created order {order}");
 var created = await records.CreateRecordAsync("siparis-kalem",
     [new("SIPARIS", order), new("SAP_SATIR_NO", "90"), new("XURUN_KODU", code), new("MIKTAR", "1")]);
