@@ -1,6 +1,6 @@
 using Landanor.ApiClient;
-using Landanor.ApiClient.Request;
 using Microsoft.AspNetCore.Builder;
+using SharedLibrary.Configuration;
 
 namespace Tests.Shared;
 
@@ -18,7 +18,8 @@ public static class StandIns
     }
 
     public static ApiClient Client(string crmUrl, string password = "Api.Pass123") =>
-        new(crmUrl, new LoginRequest { Email = "api@example.com", Password = password, ApiToken = "stub-api-token" });
+        new AuthOptions { ApiAddress = crmUrl, ApiUserEmail = "api@example.com", ApiUserPassword = password, ApiToken = "stub-api-token" }
+            .CreateApiClient();
 
     public static Task<(WebApplication App, string Url)> StartCrm(string seed = null) =>
         Start(Stubs.Crm.CrmStub.Build("http://127.0.0.1:0", seed ?? RepoFile("stubs/Crm/seed.json")));
