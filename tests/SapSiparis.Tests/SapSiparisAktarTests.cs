@@ -1,4 +1,5 @@
 using System.Net;
+using System.Net.Sockets;
 using System.Net.Http.Json;
 using Landanor.ApiClient;
 using Landanor.ApiClient.Dto;
@@ -20,6 +21,7 @@ public sealed class ApiFixture : IAsyncLifetime
     private WebApplicationFactory<Program> factory;
     public ApiClient Crm { get; private set; }
     public HttpClient Http { get; private set; }
+    public WebApplicationFactory<Program> Factory => factory;
 
     public async Task InitializeAsync()
     {
@@ -44,28 +46,42 @@ public sealed class ApiFixture : IAsyncLifetime
 
 public class SapSiparisAktarTests(ApiFixture api) : IClassFixture<ApiFixture>
 {
-    private async Task<ResponseDto<string>> Aktar(string recordId, string key = ApiFixture.Key)
+    /// <summary>
+    /// Sends the order and checks that the status code tells the outcome: 200 when OK, else 400.
+    /// </summary>
+    private async Task<ResponseDto<string>> Aktar(string recordId, HttpClient http = null)
     {
         using var request = new HttpRequestMessage(HttpMethod.Get, $"api/Data/SapSiparisAktar?recordId={recordId}");
-        request.Headers.TryAddWithoutValidation("Authorization", key);
-        using var response = await api.Http.SendAsync(request);
-        Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-        return await response.Content.ReadFromJsonAsync<ResponseDto<string>>();
+        request.Headers.TryAddWithoutValidation("Authorization", ApiFixture.Key);
+        using var response = await (http ?? api.Http).SendAsync(request);
+        var body = await response.Content.ReadFromJsonAsync<ResponseDto<string>>();
+        Assert.Equal(body.IsOk ? HttpStatusCode.OK : HttpStatusCode.BadRequest, response.StatusCode);
+        return body;
     }
 
     /// <summary>
-    /// The service writes the ERP answer back without awaiting it, so the order is read until the
-    /// transfer flag appears.
+    /// The ERP answer is written back before the response returns.
     /// </summary>
-    private async Task<dynamic> OrderAfterWriteBack(string recordId)
+    private async Task<dynamic> OrderAfterWriteBack(string recordId) =>
+        (await api.Crm.GetRecord(new GetRecordRequest { CustomObjectKey = "siparis", PublicId = recordId })).Data;
+
+    /// <summary>
+    /// A new order of customer 100001, with no district or city, and one line of MAT-100.
+    /// </summary>
+    private async Task<string> NewOrder()
     {
-        for (var i = 0; i < 50; i++)
+        var order = await api.Crm.CreateRecord(new PostRecordRequestParameters
         {
-            var order = (await api.Crm.GetRecord(new GetRecordRequest { CustomObjectKey = "siparis", PublicId = recordId })).Data;
-            if (order["SAP_AKTARIM_DURUMU"] != null) return order;
-            await Task.Delay(100);
-        }
-        throw new TimeoutException("The order was not written back.");
+            CustomObjectKey = "siparis",
+            FieldsValues = [new("SAP_CARIKOD", "100001"), new("SEVK_CARI_SAP_KODU", "100001"), new("SAP_SIPARIS_REFERANS", "5010"), new("GENEL_TOPLAM", "10,00")]
+        });
+        var id = order.Data.RecordPublicId.ToString("N");
+        await api.Crm.CreateRecord(new PostRecordRequestParameters
+        {
+            CustomObjectKey = "siparis-kalem",
+            FieldsValues = [new("SIPARIS", id), new("SAP_SATIR_NO", "10"), new("XURUN_KODU", "MAT-100"), new("MIKTAR", "1"), new("TOPLAM_KDV_DAHIL_FIYAT", "10,00")]
+        });
+        return id;
     }
 
     [Fact]
@@ -121,6 +137,37 @@ public class SapSiparisAktarTests(ApiFixture api) : IClassFixture<ApiFixture>
         Assert.Equal("Cari Bakiye Bilgisi Alınamadı.", noBalance.Data);
         Assert.False(unknown.IsOk);
         Assert.Null(unknown.Data);
+    }
+
+    [Fact]
+    public async Task OrderWithoutDistrictAndCityIsSent()
+    {
+        var recordId = await NewOrder();
+
+        var response = await Aktar(recordId);
+
+        Assert.Equal("Aktarım Başarılı", response.Data);
+        Assert.Equal("1", (string)(await OrderAfterWriteBack(recordId)).SAP_AKTARIM_DURUMU);
+    }
+
+    [Fact]
+    public async Task ErpThatCannotBeReachedAnswersTheReasonAndMarksTheOrderNine()
+    {
+        var recordId = await NewOrder();
+        var closed = new TcpListener(IPAddress.Loopback, 0);
+        closed.Start();
+        var port = ((IPEndPoint)closed.LocalEndpoint).Port;
+        closed.Stop();
+        using var erpDown = api.Factory.WithWebHostBuilder(b => b
+            .UseSetting("SapOptions:SapServicesEndPoint", $"https://localhost:{port}/sap/bc/srt/rfc/sap/zcrm_siparis_yarat"));
+
+        var response = await Aktar(recordId, erpDown.CreateClient());
+
+        Assert.False(response.IsOk);
+        Assert.StartsWith("Sipariş Oluşturulamadı. ", response.Data);
+        var order = await OrderAfterWriteBack(recordId);
+        Assert.Equal("9", (string)order.SAP_AKTARIM_DURUMU);
+        Assert.Contains((string)order.SAP_SONUC, response.Data);
     }
 
     [Theory]

@@ -1,3 +1,4 @@
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using RalneTo.SapSiparis.Web.Api.Filters;
 using Landanor.ApiClient.Dto;
@@ -12,11 +13,11 @@ namespace RalneTo.SapSiparis.Web.Api.Controllers
     {
         public IActionResult ActionResultInstance<T>(ResponseDto<T> response)
         {
-            // The whole envelope is returned with the default status code, whatever the outcome
-            // inside it.
+            // The whole envelope is returned: 200 when it is OK, 400 when it carries a failure.
             return new ObjectResult(response)
             {
-                Value = response
+                Value = response,
+                StatusCode = response.IsOk ? StatusCodes.Status200OK : StatusCodes.Status400BadRequest
             };
         }
     }

@@ -116,10 +116,9 @@ namespace RalneTo.SapSiparis.Web.Api.Services
                 }
                 _isheaderin.EMPLOYEE_EMAIL = recordSiparis.Data.ILGILI_KISI_EMAIL_SAP;  //siparisi veren personelin e-posta
                 _isheaderin.NAME = recordSiparis.Data.MUSTERI_ADI_SOYADI;  //siparisi veren musteri adi
-                // If MUSTERI_ILCE or MUSTERI_IL is null, .Text throws before the ?? fallback is
-                // ever reached.
-                _isheaderin.COUNTRY = recordSiparis.Data.MUSTERI_ILCE.Text ?? string.Empty;  //müsteri ilce
-                _isheaderin.CITY = recordSiparis.Data.MUSTERI_IL.Text ?? string.Empty;  //müsteri il
+                // An empty MUSTERI_ILCE or MUSTERI_IL is sent as an empty string.
+                _isheaderin.COUNTRY = recordSiparis.Data.MUSTERI_ILCE?.Text ?? string.Empty;  //müsteri ilce
+                _isheaderin.CITY = recordSiparis.Data.MUSTERI_IL?.Text ?? string.Empty;  //müsteri il
                 _isheaderin.TEL_NUMBER = recordSiparis.Data.TELEFON ?? string.Empty;  //müsteri telefon
                 _isheaderin.MOB_NUMBER = recordSiparis.Data.MUSTERI_CEP_TELEFONU;  //musteri cep telefonu
                 _isheaderin.EMAIL = recordSiparis.Data.E_POSTA ?? string.Empty;  //mail bilgisi
@@ -178,10 +177,9 @@ namespace RalneTo.SapSiparis.Web.Api.Services
                         string OvUrunKodu = record.XURUN_KODU;
                         string OvDesiValue = record.MIKTAR;
 
-                        // A price that fails to parse under tr-TR leaves this slot of orderCond
-                        // null while orderItems still gets its line, so the two arrays can differ
-                        // in how many entries are filled. NumberStyles.Any together with tr-TR
-                        // reads "1.234,56" as 1234.56.
+                        // A price that fails to parse under tr-TR stops the transfer, so no line
+                        // goes out without its price. NumberStyles.Any together with tr-TR reads
+                        // "1.234,56" as 1234.56.
                         if (decimal.TryParse(OvFiyatItem, NumberStyles.Any, trCulture, out decimal priceValue))
                         {
                             orderCond[count] = new ZCRM_S_ORDERCOND
@@ -192,6 +190,13 @@ namespace RalneTo.SapSiparis.Web.Api.Services
                                 KBETR = priceValue,
                                 WAERS = ""
                             };
+                        }
+                        else
+                        {
+                            response.Data = $"{OvHdrItemId} Numaralı Kalemin Fiyatı Okunamadı";
+                            response.IsOk = false;
+                            logger.Info(response.Data);
+                            return response;
                         }
 
                         orderItems[count] = new ZCRM_S_ORDERITEM
@@ -260,6 +265,7 @@ namespace RalneTo.SapSiparis.Web.Api.Services
 
                     if (response1 != null)
                     {
+                        ResponseDto<PostRecordDto> writeBack;
                         // A non-empty EV_SAPID means the order was created. The ERP number, the
                         // result text, today's date, the status value and transfer flag 1 are
                         // written back to the record.
@@ -275,9 +281,7 @@ namespace RalneTo.SapSiparis.Web.Api.Services
                                 new KeyValue("SAP_AKTARIM_DURUMU", "1")
                             };
 
-                            // The update is not awaited, so the response returns before the write
-                            // finishes, and any failure in the write is not observed here.
-                            _ = _serviceHelper.UpdateRecordAsync("siparis", recordId, dataUpdateSap);
+                            writeBack = await _serviceHelper.UpdateRecordAsync("siparis", recordId, dataUpdateSap);
                         }
                         else
                         {
@@ -289,7 +293,17 @@ namespace RalneTo.SapSiparis.Web.Api.Services
                                 new KeyValue("SAP_AKTARIM_DURUMU", "9")
                             };
 
-                            _ = _serviceHelper.UpdateRecordAsync("siparis", recordId, dataUpdateSap);
+                            writeBack = await _serviceHelper.UpdateRecordAsync("siparis", recordId, dataUpdateSap);
+                        }
+
+                        // An ERP answer that could not be written back to the record is a failure:
+                        // the response names the ERP's text and the CRM's error.
+                        if (!writeBack.IsOk)
+                        {
+                            response.Data = $"{response1.ZCRM_F_SIPARIS_YARATResponse.EV_RETURN} CRM'e Yazılamadı: {writeBack.ErrorMessage}";
+                            response.IsOk = false;
+                            logger.Error(response.Data);
+                            return response;
                         }
 
                         // IsOk is true whenever the ERP answered, including a rejection. In that
@@ -306,8 +320,19 @@ namespace RalneTo.SapSiparis.Web.Api.Services
                         return response;
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    // A call that throws, such as a timeout or a fault, is logged, answered with
+                    // its reason and stored on the record with transfer flag 9.
+                    logger.Error(ex, "Sipariş Oluşturulamadı");
+                    response.Data = $"Sipariş Oluşturulamadı. {ex.Message}";
+                    response.IsOk = false;
+                    await _serviceHelper.UpdateRecordAsync("siparis", recordId, new List<KeyValue>
+                    {
+                        new KeyValue("SAP_SONUC", ex.Message),
+                        new KeyValue("SAP_AKTARIM_DURUMU", "9")
+                    });
+                    return response;
                 }
 
 
