@@ -1,3 +1,4 @@
+using System.Globalization;
 using Landanor.ApiClient.Helpers;
 using Landanor.ApiClient.Model;
 
@@ -10,6 +11,21 @@ public class HelperTests
     {
         Assert.Equal("SIPARIS_KALEMLERI", "Sipariş Kalemleri".ToFormulaName());
         Assert.Equal("GUNLUK_URETIM_OZETI", "Günlük  Üretim Özeti".ToFormulaName());
+    }
+
+    [Fact]
+    public void DateTextReadsTheSameInACultureOtherThanTheCurrentOne()
+    {
+        var current = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("tr-TR");
+        try
+        {
+            Assert.Equal(new DateTime(2026, 3, 4, 10, 5, 0), "2026-03-04T10:05:00".ToDateTime(new CultureInfo("en-US")));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = current;
+        }
     }
 
     [Fact]

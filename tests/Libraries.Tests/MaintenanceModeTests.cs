@@ -1,3 +1,5 @@
+using System.Net;
+using System.Net.Sockets;
 using System.Text.Json.Nodes;
 using Landanor.ApiClient.Helpers;
 using Tests.Shared;
@@ -22,6 +24,23 @@ public class MaintenanceModeTests(CrmFixture crm) : IClassFixture<CrmFixture>
         Assert.True(maintenance.Status);
         Assert.Equal("Planlı bakım", maintenance.Reason);
         Assert.Equal(new DateTime(2099, 1, 1), maintenance.PlannedEndDate);
+    }
+
+    [Fact]
+    public async Task HubThatCannotBeReachedIsReportedAndCheckedAgainLater()
+    {
+        var closed = new TcpListener(IPAddress.Loopback, 0);
+        closed.Start();
+        var url = $"http://127.0.0.1:{((IPEndPoint)closed.LocalEndpoint).Port}";
+        closed.Stop();
+        var maintenance = new MaintenanceMode(url);
+
+        var check = await maintenance.CheckMaintenanceModeAsync();
+        var again = await maintenance.CheckMaintenanceModeAsync();
+
+        Assert.False(check.IsOk);
+        Assert.NotEmpty(check.Message);
+        Assert.False(again.IsOk);
     }
 
     [Fact]

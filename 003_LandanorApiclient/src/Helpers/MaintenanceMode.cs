@@ -19,11 +19,12 @@ public class MaintenanceMode {
             Task.Run(async () => await CheckMaintenanceModeAsync());
     }
     /// <summary>
-    /// Builds a new connection each call; a start failure is reported in Message with IsOk left
-    /// false, not thrown.
+    /// Builds a new connection each call, after stopping the one before; a start failure is
+    /// reported in Message with IsOk left false, not thrown.
     /// </summary>
     public async Task<BaseResponse> ConnectHubAsync(CancellationToken cancellationToken = default) {
         var response = new BaseResponse();
+        await StopConnectionAsync(cancellationToken);
         connection = new HubConnectionBuilder()
            .WithUrl($"{ServerUrl}/generalhub")
        .Build();
@@ -35,11 +36,17 @@ public class MaintenanceMode {
         }
         return response;
     }
-    public async Task CheckMaintenanceModeAsync(CancellationToken cancellationToken = default) {
-        // A failed connect is not checked, so the handler below may be attached to a connection
-        // that never started.
+    /// <summary>
+    /// A failed connect is returned, and the connection is dropped so that a later check connects
+    /// again.
+    /// </summary>
+    public async Task<BaseResponse> CheckMaintenanceModeAsync(CancellationToken cancellationToken = default) {
         if (connection is null) {
-            await ConnectHubAsync(cancellationToken);
+            var connected = await ConnectHubAsync(cancellationToken);
+            if (!connected.IsOk) {
+                await StopConnectionAsync(cancellationToken);
+                return connected;
+            }
         }
         // Registers a handler each call; repeated calls add duplicate handlers.
         connection.On<MaintenanceModeResponse>("MaintenanceModeChannel", async (result) => {
@@ -50,12 +57,14 @@ public class MaintenanceMode {
             PlannedEndDate = result.PlannedEndDate;
             await Task.CompletedTask;
         });
+        return new BaseResponse { IsOk = true };
     }
     public async Task StopConnectionAsync(CancellationToken cancellationToken = default) {
         if (connection != null) {
             await connection.StopAsync(cancellationToken);
-            // Connection stays assigned after disposal, so a later check will not reconnect.
+            // Dropped after disposal, so a later check connects again.
             await connection.DisposeAsync();
+            connection = null;
         }
     }
 }

@@ -38,10 +38,10 @@ public static class StringHelper
     }
     public static DateTime ToDateTime(this string text, CultureInfo? culture = null)
     {
-        // Formats in the given culture (current culture when null) and parses back in the current
+        // Formats in the given culture (current culture when null) and parses back in the same
         // culture, so the result has only what the general format keeps, with no fractional
         // seconds.
-        return DateTime.Parse(DateTime.Parse(text).ToString(culture));
+        return DateTime.Parse(DateTime.Parse(text).ToString(culture), culture);
     }
     public static string ToDateTimeString(this string text, CultureInfo? culture = null)
     {

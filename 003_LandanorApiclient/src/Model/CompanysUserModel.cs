@@ -156,12 +156,12 @@ namespace Landanor.ApiClient.Model
         {
             var item = new CompanysUserModel
             {
-                PublicId = string.IsNullOrEmpty(request.PublicId)? "" : user.PublicId,
+                PublicId = string.IsNullOrEmpty(request.PublicId)? user.PublicId : request.PublicId,
                 Email = request.Email == null ? user.Email : request.Email,
                 FirstName = request.FirstName == null ? user.FirstName : request.FirstName,
                 LastName = request.LastName == null ? user.LastName : request.LastName,
                 Password = request.Password,
-                Name = request.Name == null ? $"{user.FirstName} {user.LastName}" : $"{request.FirstName} {request.LastName}",
+                Name = $"{request.FirstName ?? user.FirstName} {request.LastName ?? user.LastName}",
                 UsersMobileNumber = request.MobileNumber == null ? user.MobileNumber : request.MobileNumber,
                 TcNo = request.IdentityNumber == null ? user.IdentityNumber : request.IdentityNumber,
                 Department = request.Department == null ? user.Department : request.Department,

@@ -279,7 +279,7 @@ internal class FieldModel : BaseModel
             TableName = dto.TableName,
             RollupFieldName = dto.RollupFieldName,
             RollupFieldPublicId = dto.RollupFieldPublicId,
-            RollupFieldFormulaName = dto.RollupFieldName,
+            RollupFieldFormulaName = dto.RollupFieldFormulaName,
             AggregateFunctionId = dto.AggregateFunctionId,
             AggregateFunction = dto.AggregateFunction,
 

@@ -41,7 +41,7 @@ public class PermissionGroupModel : BaseModel
     {
         PermissionGroupModel model = new PermissionGroupModel()
         {
-            PublicId = string.IsNullOrEmpty(request.PublicId) ? "" : permissionGroup.PublicId,
+            PublicId = string.IsNullOrEmpty(request.PublicId) ? permissionGroup.PublicId : request.PublicId,
             Name = request.Name == null ? permissionGroup.Name : request.Name,
             Description = request.Description == null ? permissionGroup.Description : request.Description,
             IsActive = !request.IsActive ? permissionGroup.IsActive : request.IsActive,

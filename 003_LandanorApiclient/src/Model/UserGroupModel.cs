@@ -70,7 +70,7 @@ namespace Landanor.ApiClient.Model
             // request replaces it.
             var model = new UserGroupModel()
             {
-                PublicId = string.IsNullOrEmpty(request.PublicId) ? "" : userGroup.PublicId,
+                PublicId = string.IsNullOrEmpty(request.PublicId) ? userGroup.PublicId : request.PublicId,
                 Name = request.Name == null ? userGroup.Name : request.Name,
                 Description = request.Description == null ? userGroup.Description : request.Description,
                 IsActive = request.IsActive == false ? userGroup.IsActive : request.IsActive,

@@ -40,7 +40,7 @@ namespace Landanor.ApiClient.Model
                 IsAdmin = user.IsAdmin,
                 UserGroups = user.UserGroups,
                 PermissionGroups = user.PermissionGroups,
-                UpdatedAt = UpdatedAt,
+                UpdatedAt = user.UpdatedAt,
                 IsTwoFactorDefined = user.IsTwoFactorDefined,
                 PassiveDate = user.PassiveDate
             };
