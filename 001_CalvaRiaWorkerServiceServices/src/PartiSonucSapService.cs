@@ -95,8 +95,9 @@ namespace CalvaRia.WorkerService.Services
 
         private async Task SeriGuncelleAsync(SeriRecord seriRecord)
         {
-            // A new client and request property are built for each batch from the current options.
-            var sapClient = SapClient.GetClient(sapProjectOptions.Value);
+            // A new client and request property are built for each batch from the current options;
+            // the client is closed when the batch ends, whether or not its call throws.
+            await using var sapClient = SapClient.GetClient(sapProjectOptions.Value);
 
             var sapRequest = SapRequest.GetRequestProperty(sapProjectOptions.Value);
 
@@ -161,6 +162,10 @@ namespace CalvaRia.WorkerService.Services
                 new("PARAMETRE", parametreId),
                 new("SONUC", dataItem.MeanValue),
             });
+            // A result that is not saved stops the batch before its header is marked complete, so
+            // the batch is taken up again on the next run.
+            if (!analizSonucPostRecord.IsOk)
+                throw new Exception($"Seri analiz sonucu kaydedilemedi: {analizSonucPostRecord.ErrorMessage}");
         }
 
         private async Task SeriBaslikGuncelleAsync(SeriRecord seriRecord, string dosyaNumarasi, string kontrolNumarasi, string kontrolTuru, string sapMessage, string tesisId)

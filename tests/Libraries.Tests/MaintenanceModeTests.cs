@@ -1,6 +1,5 @@
 using System.Net;
 using System.Net.Sockets;
-using System.Text.Json.Nodes;
 using Landanor.ApiClient.Helpers;
 using Tests.Shared;
 
@@ -46,18 +45,13 @@ public class MaintenanceModeTests(CrmFixture crm) : IClassFixture<CrmFixture>
     [Fact]
     public async Task StatusStaysFalseUntilThePlannedStart()
     {
-        var seed = JsonNode.Parse(File.ReadAllText(StandIns.RepoFile("stubs/Crm/seed.json")))!;
-        seed["maintenance"]!["PlannedStartedAt"] = DateTime.Now.AddDays(1).ToString("s");
-        var seedPath = Path.GetTempFileName();
-        File.WriteAllText(seedPath, seed.ToJsonString());
-        var (app, url) = await StandIns.StartCrm(seedPath);
+        var (app, url) = await StandIns.StartCrm(seed => seed["maintenance"]!["PlannedStartedAt"] = DateTime.Now.AddDays(1).ToString("s"));
 
         var maintenance = new MaintenanceMode(url);
         await maintenance.CheckMaintenanceModeAsync();
         await Answered(maintenance);
         await maintenance.StopConnectionAsync();
         await app.DisposeAsync();
-        File.Delete(seedPath);
 
         Assert.False(maintenance.Status);
         Assert.Equal("Planlı bakım", maintenance.Reason);

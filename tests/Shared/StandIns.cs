@@ -1,3 +1,4 @@
+using System.Text.Json.Nodes;
 using Landanor.ApiClient;
 using Microsoft.AspNetCore.Builder;
 using SharedLibrary.Configuration;
@@ -23,6 +24,25 @@ public static class StandIns
 
     public static Task<(WebApplication App, string Url)> StartCrm(string seed = null) =>
         Start(Stubs.Crm.CrmStub.Build("http://127.0.0.1:0", seed ?? RepoFile("stubs/Crm/seed.json")));
+
+    /// <summary>
+    /// The CRM stand-in with the sample seed as change leaves it.
+    /// </summary>
+    public static async Task<(WebApplication App, string Url)> StartCrm(Action<JsonNode> change)
+    {
+        var seed = JsonNode.Parse(File.ReadAllText(RepoFile("stubs/Crm/seed.json")))!;
+        change(seed);
+        var seedPath = Path.GetTempFileName();
+        File.WriteAllText(seedPath, seed.ToJsonString());
+        try
+        {
+            return await StartCrm(seedPath);
+        }
+        finally
+        {
+            File.Delete(seedPath);
+        }
+    }
 
     public static Task<(WebApplication App, string Url)> StartSap() =>
         Start(Stubs.Sap.SapStub.Build("https://127.0.0.1:0", RepoFile("stubs/Sap/seed.json"), RepoFile("stubs/Sap/certs")));

@@ -20,12 +20,12 @@ public sealed class WorkerFixture : IAsyncLifetime
     private string crmUrl, sapUrl;
     public ApiClient Crm { get; private set; }
 
-    public PartiSonucSapService Service(string sapPassword = "Sap.Pass123")
+    public PartiSonucSapService Service(string sapPassword = "Sap.Pass123", string crm = null)
     {
         var builder = Host.CreateApplicationBuilder();
         builder.Configuration.AddInMemoryCollection(new Dictionary<string, string>
         {
-            ["AuthOptions:ApiAddress"] = crmUrl,
+            ["AuthOptions:ApiAddress"] = crm ?? crmUrl,
             ["AuthOptions:ApiUserEmail"] = "api@example.com",
             ["AuthOptions:ApiUserPassword"] = "Api.Pass123",
             ["AuthOptions:ApiToken"] = "stub-api-token",
@@ -124,5 +124,21 @@ public class PartiSonucSapServiceFailureTests(WorkerFixture worker) : IClassFixt
         Assert.Equal("Servis durduruldu.", (string)logs[2].LOG_ACIKLAMA);
         Assert.Equal("SAP Entegrasyonu", (string)logs[2].PROJE.Text);
         Assert.Equal(seriBefore, string.Join("|", await worker.Records("seri")));
+    }
+
+    [Fact]
+    public async Task ResultTheCrmRefusesLeavesTheBatchOpenAndIsLogged()
+    {
+        var (app, url) = await StandIns.StartCrm(seed => seed["objects"]!.AsObject().Remove("seri-analiz-sonuc"));
+        var crm = StandIns.Client(url);
+
+        await worker.Service(crm: url).UnitOfWorkSeriGuncelle(CancellationToken.None);
+
+        var seri = (await crm.GetRecords(new GetRecordsRequest { CustomObjectKey = "seri", IsAdhoc = true })).Data;
+        var logs = (await crm.GetRecords(new GetRecordsRequest { CustomObjectKey = "sap-log", IsAdhoc = true })).Data;
+        await app.DisposeAsync();
+
+        Assert.Equal("Sonuç Bekliyor", (string)seri.Single(s => (string)s.SERI_NO == "0000123456").SERI_DURUMU.Text);
+        Assert.Contains(logs, l => ((string)l.LOG_ACIKLAMA).StartsWith("Seri güncelleme hatası: 0000123456 - Seri analiz sonucu kaydedilemedi"));
     }
 }

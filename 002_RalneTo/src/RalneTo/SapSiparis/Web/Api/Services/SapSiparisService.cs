@@ -69,7 +69,8 @@ namespace RalneTo.SapSiparis.Web.Api.Services
             // again in this method.
             genelToplam = genelToplam.Replace(".", "").Replace(",",".");
 
-            LordaRel.ZCRM_Siparis_YaratClient client = SapClient.GetClient(_sapOptions);
+            // The client is closed when the method returns, whether or not the order call throws.
+            await using LordaRel.ZCRM_Siparis_YaratClient client = SapClient.GetClient(_sapOptions);
             var requestProperty = SapRequest.GetRequestProperty(_sapOptions);
 
             // The scope attaches requestProperty to every call made on client.InnerChannel inside
