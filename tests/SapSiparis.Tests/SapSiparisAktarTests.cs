@@ -160,9 +160,14 @@ public class SapSiparisAktarTests(ApiFixture api) : IClassFixture<ApiFixture>
         closed.Stop();
         using var erpDown = api.Factory.WithWebHostBuilder(b => b
             .UseSetting("SapOptions:SapServicesEndPoint", $"https://localhost:{port}/sap/bc/srt/rfc/sap/zcrm_siparis_yarat"));
+        using var feedDown = erpDown.WithWebHostBuilder(b => b
+            .UseSetting("SapOptions:CariUrl", $"https://localhost:{port}/sap/opu/odata/sap/ZSD_CARI_SRV/CariBakiyeSet?$filter=Carikodu eq "));
 
+        var noFeed = await Aktar(recordId, feedDown.CreateClient());
         var response = await Aktar(recordId, erpDown.CreateClient());
 
+        Assert.False(noFeed.IsOk);
+        Assert.Equal("Cari Bakiye Bilgisi Alınamadı.", noFeed.Data);
         Assert.False(response.IsOk);
         Assert.StartsWith("Sipariş Oluşturulamadı. ", response.Data);
         var order = await OrderAfterWriteBack(recordId);

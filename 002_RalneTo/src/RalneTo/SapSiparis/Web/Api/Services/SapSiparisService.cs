@@ -51,7 +51,8 @@ namespace RalneTo.SapSiparis.Web.Api.Services
             var url = string.Format("{0}'{1}'", _sapOptions.CariUrl, recordSiparis.Data["SAP_CARIKOD"]);
             string xmlResponse = await _serviceHelper.XmlToJson(url, _sapOptions.SapServicesUserName, _sapOptions.SapServicesPassword);
           
-            CariModel dataResponse = JsonConvert.DeserializeObject<CariModel>(xmlResponse);
+            // A feed that could not be read comes back as "HATA => ..." and gives no balance data.
+            CariModel dataResponse = xmlResponse.StartsWith("HATA => ") ? null : JsonConvert.DeserializeObject<CariModel>(xmlResponse);
             // Without balance data the order is never sent. The record is left unchanged and only
             // the response carries the reason.
             if (dataResponse?.feed?.entry == null)
