@@ -308,8 +308,8 @@ namespace RalneTo.SapSiparis.Web.Api.Services
                             return response;
                         }
 
-                        // IsOk is true whenever the ERP answered, including a rejection. In that
-                        // case Data holds EV_RETURN instead of the success text.
+                        // IsOk is true whenever the ERP's answer was written back, including a
+                        // rejection. In that case Data holds EV_RETURN instead of the success text.
                         response.Data = string.IsNullOrEmpty(response1.ZCRM_F_SIPARIS_YARATResponse.EV_SAPID) ? response1.ZCRM_F_SIPARIS_YARATResponse.EV_RETURN :"Aktarım Başarılı";
                         response.IsOk = true;
                         return response;
