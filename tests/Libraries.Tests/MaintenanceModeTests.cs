@@ -1,5 +1,3 @@
-using System.Net;
-using System.Net.Sockets;
 using Landanor.ApiClient.Helpers;
 using Tests.Shared;
 
@@ -28,11 +26,7 @@ public class MaintenanceModeTests(CrmFixture crm) : IClassFixture<CrmFixture>
     [Fact]
     public async Task HubThatCannotBeReachedIsReportedAndCheckedAgainLater()
     {
-        var closed = new TcpListener(IPAddress.Loopback, 0);
-        closed.Start();
-        var url = $"http://127.0.0.1:{((IPEndPoint)closed.LocalEndpoint).Port}";
-        closed.Stop();
-        var maintenance = new MaintenanceMode(url);
+        var maintenance = new MaintenanceMode($"http://127.0.0.1:{StandIns.ClosedPort()}");
 
         var check = await maintenance.CheckMaintenanceModeAsync();
         var again = await maintenance.CheckMaintenanceModeAsync();

@@ -1,5 +1,4 @@
 using System.Net;
-using System.Net.Sockets;
 using System.Net.Http.Json;
 using Landanor.ApiClient;
 using Landanor.ApiClient.Dto;
@@ -154,10 +153,7 @@ public class SapSiparisAktarTests(ApiFixture api) : IClassFixture<ApiFixture>
     public async Task ErpThatCannotBeReachedAnswersTheReasonAndMarksTheOrderNine()
     {
         var recordId = await NewOrder();
-        var closed = new TcpListener(IPAddress.Loopback, 0);
-        closed.Start();
-        var port = ((IPEndPoint)closed.LocalEndpoint).Port;
-        closed.Stop();
+        var port = StandIns.ClosedPort();
         using var erpDown = api.Factory.WithWebHostBuilder(b => b
             .UseSetting("SapOptions:SapServicesEndPoint", $"https://localhost:{port}/sap/bc/srt/rfc/sap/zcrm_siparis_yarat"));
         using var feedDown = erpDown.WithWebHostBuilder(b => b

@@ -1,3 +1,5 @@
+using System.Net;
+using System.Net.Sockets;
 using System.Text.Json.Nodes;
 using Landanor.ApiClient;
 using Microsoft.AspNetCore.Builder;
@@ -42,6 +44,18 @@ public static class StandIns
         {
             File.Delete(seedPath);
         }
+    }
+
+    /// <summary>
+    /// A loopback port that nothing listens on.
+    /// </summary>
+    public static int ClosedPort()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
     }
 
     public static Task<(WebApplication App, string Url)> StartSap() =>

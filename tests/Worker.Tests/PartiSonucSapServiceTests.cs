@@ -37,8 +37,8 @@ public sealed class WorkerFixture : IAsyncLifetime
         return builder.Build().Services.GetRequiredService<PartiSonucSapService>();
     }
 
-    public async Task<List<dynamic>> Records(string objectKey) =>
-        (await Crm.GetRecords(new GetRecordsRequest { CustomObjectKey = objectKey, IsAdhoc = true })).Data;
+    public async Task<List<dynamic>> Records(string objectKey, ApiClient crm = null) =>
+        (await (crm ?? Crm).GetRecords(new GetRecordsRequest { CustomObjectKey = objectKey, IsAdhoc = true })).Data;
 
     public async Task InitializeAsync()
     {
@@ -134,8 +134,8 @@ public class PartiSonucSapServiceFailureTests(WorkerFixture worker) : IClassFixt
 
         await worker.Service(crm: url).UnitOfWorkSeriGuncelle(CancellationToken.None);
 
-        var seri = (await crm.GetRecords(new GetRecordsRequest { CustomObjectKey = "seri", IsAdhoc = true })).Data;
-        var logs = (await crm.GetRecords(new GetRecordsRequest { CustomObjectKey = "sap-log", IsAdhoc = true })).Data;
+        var seri = await worker.Records("seri", crm);
+        var logs = await worker.Records("sap-log", crm);
         await app.DisposeAsync();
 
         Assert.Equal("Sonuç Bekliyor", (string)seri.Single(s => (string)s.SERI_NO == "0000123456").SERI_DURUMU.Text);
