@@ -24,7 +24,7 @@ namespace SharedLibrary.Helpers
         public async Task<ResponseDto<PostRecordDto>> CreateRecordAsync(string objectKey, List<KeyValue> fields)
         {
             string recordId = "";
-            var createAccountResult = await _apiClient.CreateRecord(new PostRecordRequestParameters()
+            var createResult = await _apiClient.CreateRecord(new PostRecordRequestParameters()
             {
                 CustomObjectKey = objectKey,
                 FieldsValues = fields
@@ -32,14 +32,14 @@ namespace SharedLibrary.Helpers
 
             // Only a successful create has Data to read the public id from. On failure the error
             // is logged and the response is still returned, so callers must check IsOk.
-            if (createAccountResult.IsOk)//Kayıt eklenmediyse IsOk false gelir.
-                recordId = createAccountResult.Data.RecordPublicId.ToString();
+            if (createResult.IsOk)//Kayıt eklenmediyse IsOk false gelir.
+                recordId = createResult.Data.RecordPublicId.ToString();
             else
             {
-                _logger.Error("CreateRecordAsync Error for " + objectKey + ": " + createAccountResult.ErrorMessage);
+                _logger.Error("CreateRecordAsync Error for " + objectKey + ": " + createResult.ErrorMessage);
             }
 
-            return createAccountResult;
+            return createResult;
         }
        
         /// <summary>
@@ -108,19 +108,17 @@ namespace SharedLibrary.Helpers
         }
 
         /// <summary>
-        /// new Guid throws if UpdaterecordId is null or not a valid GUID. Unlike create, failures
+        /// new Guid throws if recordId is null or not a valid GUID. Unlike create, failures
         /// are not logged here.
         /// </summary>
-        public async Task<ResponseDto<PostRecordDto>> UpdateRecordAsync(string objectKey, string UpdaterecordId, List<KeyValue> fields)
+        public async Task<ResponseDto<PostRecordDto>> UpdateRecordAsync(string objectKey, string recordId, List<KeyValue> fields)
         {
-            var createAccountResult = await _apiClient.UpdateRecord(new PostRecordRequestParameters()
+            return await _apiClient.UpdateRecord(new PostRecordRequestParameters()
             {
                 CustomObjectKey = objectKey,
-                RecordPublicId = new Guid(UpdaterecordId),
+                RecordPublicId = new Guid(recordId),
                 FieldsValues = fields
             });
-
-            return createAccountResult;
         }
       
 

@@ -45,16 +45,14 @@ namespace SharedLibrary.Helper.ServicesHelper
                     // ASCII encoding turns any non-ASCII character in the credentials into '?', so
                     // such passwords fail authentication.
                     var byteArray = System.Text.Encoding.ASCII.GetBytes($"{username}:{password}");
-                    var t = Convert.ToBase64String(byteArray);
-                    httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", t);
+                    var credentials = Convert.ToBase64String(byteArray);
+                    httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", credentials);
                     // XDocument.Parse throws on a body that is not well-formed XML, and the catch
                     // below returns that as the error string.
-                    var ghj = XDocument.Parse(await httpClient.GetStringAsync(url));
+                    var document = XDocument.Parse(await httpClient.GetStringAsync(url));
                     // Repeated sibling elements become a JSON array, but a single one becomes an
                     // object; SingleOrArrayConverter handles both shapes.
-                    var json = JsonConvert.SerializeXNode(ghj,Newtonsoft.Json.Formatting.Indented);
-
-                    return json;
+                    return JsonConvert.SerializeXNode(document,Newtonsoft.Json.Formatting.Indented);
                 }
 
             }
@@ -76,13 +74,13 @@ namespace SharedLibrary.Helper.ServicesHelper
         /// </summary>
         public async Task<ResponseDto<List<dynamic>>> GetRecordsAsync(string objectKey, string viewFilterFormulaName, string fieldName, string value,string text)
         {
-            var criterias2 = new List<Criteria>();
-            CriteriaHelper.AddCriteria(criterias2, 1, fieldName, "equals", value);
+            var criterias = new List<Criteria>();
+            CriteriaHelper.AddCriteria(criterias, 1, fieldName, "equals", value);
             return await _apiClient.GetRecords(new GetRecordsRequest
             {
                 CustomObjectKey = objectKey,
                 ViewFilterFormulaName = viewFilterFormulaName,
-                Criterias= criterias2,
+                Criterias= criterias,
                 CriteriaExpression = "{1}",
                 IsAdhoc=true
             });
@@ -96,21 +94,21 @@ namespace SharedLibrary.Helper.ServicesHelper
             });
         }
         /// <summary>
-        /// The _apiClient parameter shadows the field, so the caller's client is the one queried.
+        /// The apiClient parameter is the client queried, not the one this helper holds.
         /// Returns the first match's PUBLICID, or an empty string when nothing matches.
         /// </summary>
-        public async Task<ResponseDto<string>> GetRecordIdTwoCriteria(string objectKey, string viewFilterFormulaName,string operatorName,string QoperatorName, string fieldName, string value, ApiClient _apiClient ,string kodFieldName, string kodQ)
+        public async Task<ResponseDto<string>> GetRecordIdTwoCriteria(string objectKey, string viewFilterFormulaName,string operatorName,string QoperatorName, string fieldName, string value, ApiClient apiClient ,string kodFieldName, string kodQ)
         {
-            var criterias2 = new List<Criteria>();
-            CriteriaHelper.AddCriteria(criterias2, 1, fieldName, operatorName, value);
+            var criterias = new List<Criteria>();
+            CriteriaHelper.AddCriteria(criterias, 1, fieldName, operatorName, value);
             // CriteriaExpression "{1},{2}" refers to the criteria by the indexes given here, so
             // the two must stay in step.
-            CriteriaHelper.AddCriteria(criterias2, 2, kodFieldName, QoperatorName, kodQ);
-            var results = await _apiClient.GetRecords(new GetRecordsRequest
+            CriteriaHelper.AddCriteria(criterias, 2, kodFieldName, QoperatorName, kodQ);
+            var results = await apiClient.GetRecords(new GetRecordsRequest
             {
                 CustomObjectKey = objectKey,
                 ViewFilterFormulaName = viewFilterFormulaName,
-                Criterias = criterias2,
+                Criterias = criterias,
                 CriteriaExpression = "{1},{2}",
                 IsAdhoc = true
             });
@@ -122,45 +120,45 @@ namespace SharedLibrary.Helper.ServicesHelper
         }
         public async Task<string> GetRecordIdAsync(string objectKey, string viewFilterFormulaName, string fieldName, string value)
         {
-            var criterias2 = new List<Criteria>();
-            CriteriaHelper.AddCriteria(criterias2, 1, fieldName, "equals", value);
-            var ghyu = await _apiClient.GetRecords(new GetRecordsRequest
+            var criterias = new List<Criteria>();
+            CriteriaHelper.AddCriteria(criterias, 1, fieldName, "equals", value);
+            var results = await _apiClient.GetRecords(new GetRecordsRequest
             {
                 CustomObjectKey = objectKey,
                 ViewFilterFormulaName = viewFilterFormulaName,
-                Criterias = criterias2,
+                Criterias = criterias,
                 CriteriaExpression = "{1}",
                 IsAdhoc = true
             });
             // An empty string means either a failed call or no match; callers cannot tell which.
-            if (ghyu.IsOk && ghyu.Data != null)
-                return (string)(ghyu.Data?.FirstOrDefault()?.PUBLICID.ToString() ?? "");
+            if (results.IsOk && results.Data != null)
+                return results.Data?.FirstOrDefault()?.PUBLICID.ToString() ?? "";
             return "";
         }
         public async Task<ResponseDto<PostRecordDto>> CreateRecordAsync(string objectKey, List<KeyValue> fields)
         {
             
-            var rr = await _apiClient.CreateRecord(new PostRecordRequestParameters
+            var result = await _apiClient.CreateRecord(new PostRecordRequestParameters
             {
                 CustomObjectKey = objectKey,
                 FieldsValues = fields
             });
-            if (rr.IsOk)
+            if (result.IsOk)
             {
-                var recordId = rr.Data.RecordPublicId.ToString();
+                var recordId = result.Data.RecordPublicId.ToString();
             }
-            return rr;
+            return result;
         }
         /// <summary>
-        /// new Guid throws FormatException when UpdaterecordId is not a valid GUID, before any API
+        /// new Guid throws FormatException when recordId is not a valid GUID, before any API
         /// call is made.
         /// </summary>
-        public async Task<ResponseDto<PostRecordDto>> UpdateRecordAsync(string objectKey, string UpdaterecordId, List<KeyValue> fields)
+        public async Task<ResponseDto<PostRecordDto>> UpdateRecordAsync(string objectKey, string recordId, List<KeyValue> fields)
         {
             return await _apiClient.UpdateRecord(new PostRecordRequestParameters
             {
                 CustomObjectKey = objectKey,
-                RecordPublicId = new Guid(UpdaterecordId),
+                RecordPublicId = new Guid(recordId),
                 FieldsValues = fields
             });
         }
