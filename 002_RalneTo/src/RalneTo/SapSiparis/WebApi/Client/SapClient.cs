@@ -7,13 +7,12 @@ namespace RalneTo.SapSiparis.WebApi.Client
 {
     public class SapClient
     {
-        public static LordaRel.ZCRM_Siparis_YaratClient GetClient(SapOptions _sapProjectOptions)
+        public static LordaRel.ZCRM_Siparis_YaratClient GetClient(SapOptions sapOptions)
         {
             // Transport security means the endpoint must be HTTPS.
             WSHttpBinding _serviceBinding = new WSHttpBinding(SecurityMode.Transport);
             _serviceBinding.MessageEncoding = WSMessageEncoding.Text;
-            // 2147483647 is int.MaxValue, so response size is effectively unlimited.
-            _serviceBinding.MaxReceivedMessageSize = 2147483647;
+            _serviceBinding.MaxReceivedMessageSize = int.MaxValue;
             // All four timeouts are ten minutes, which allows slow ERP order creation to finish.
             _serviceBinding.OpenTimeout = new TimeSpan(0, 10, 0);
             _serviceBinding.CloseTimeout = new TimeSpan(0, 10, 0);
@@ -21,12 +20,10 @@ namespace RalneTo.SapSiparis.WebApi.Client
             _serviceBinding.ReceiveTimeout = new TimeSpan(0, 10, 0);
 
             EndpointAddress _serviceEndpointAddress =
-                new EndpointAddress(_sapProjectOptions.SapServicesEndPoint);
+                new EndpointAddress(sapOptions.SapServicesEndPoint);
 
             // A new client is created on every call; the caller must close or dispose it.
-            var sapClient = new ZCRM_Siparis_YaratClient(_serviceBinding,_serviceEndpointAddress);
-
-            return sapClient; 
+            return new ZCRM_Siparis_YaratClient(_serviceBinding,_serviceEndpointAddress);
         }
     }
 }

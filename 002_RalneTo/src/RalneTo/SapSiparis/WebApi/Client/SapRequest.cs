@@ -6,13 +6,13 @@ namespace RalneTo.SapSiparis.WebApi.Client
 {
     public class SapRequest
     {
-        public static HttpRequestMessageProperty GetRequestProperty(SapOptions _sapProjectOptions)
+        public static HttpRequestMessageProperty GetRequestProperty(SapOptions sapOptions)
         {
             var requestMessageProperty = new HttpRequestMessageProperty();
 
             var authorization =
-                SapServicesHelper.GetAuthorization(_sapProjectOptions.SapServicesUserName,
-                    _sapProjectOptions.SapServicesPassword);
+                SapServicesHelper.GetAuthorization(sapOptions.SapServicesUserName,
+                    sapOptions.SapServicesPassword);
 
             // The helper's result is sent as the Basic scheme credential and must be attached to
             // the outgoing message to take effect.

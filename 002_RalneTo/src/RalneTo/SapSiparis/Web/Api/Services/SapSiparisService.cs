@@ -23,10 +23,10 @@ namespace RalneTo.SapSiparis.Web.Api.Services
 
         CultureInfo trCulture = new CultureInfo("tr-TR");
 
-        public SapSiparisService(IOptions<SapOptions> authSapOptions,RecordServicesHelper serviceHelper, ApiClient  apiClient)
+        public SapSiparisService(IOptions<SapOptions> sapOptions,RecordServicesHelper serviceHelper, ApiClient  apiClient)
         {
             _apiClient = apiClient;
-            _sapOptions = authSapOptions.Value;
+            _sapOptions = sapOptions.Value;
             _serviceHelper = serviceHelper;
 
         }
@@ -154,9 +154,7 @@ namespace RalneTo.SapSiparis.Web.Api.Services
                 _isZTB2BOAPIOPTS.PERNR = "";
                 _isZTB2BOAPIOPTS.KSIST = "";
 
-                var records = await _serviceHelper.GetRelationRecordsAsync("SIPARIS_SIPARIS_KALEMLERI", recordId);
-
-                var result = records;
+                var result = await _serviceHelper.GetRelationRecordsAsync("SIPARIS_SIPARIS_KALEMLERI", recordId);
 
                 // A failed or empty line-item lookup stops the transfer before the order is
                 // submitted.
@@ -236,49 +234,45 @@ namespace RalneTo.SapSiparis.Web.Api.Services
                 var partners = new ZCRM_S_ORDERPARTNER[2];
 
                 ZCRM_S_ORDERPARTNER orderPartners = new ZCRM_S_ORDERPARTNER();
-                orderPartners.ORDID = Convert.ToInt32(Convert.ToInt32(recordSiparis.Data.SAP_SIPARIS_REFERANS));
+                orderPartners.ORDID = Convert.ToInt32(recordSiparis.Data.SAP_SIPARIS_REFERANS);
                 orderPartners.PARVW = "AG";
                 orderPartners.PARTNER = recordSiparis.Data.SAP_CARIKOD ?? string.Empty;
                 partners[0] = orderPartners;
 
                 orderPartners = new ZCRM_S_ORDERPARTNER();
-                orderPartners.ORDID = Convert.ToInt32(Convert.ToInt32(recordSiparis.Data.SAP_SIPARIS_REFERANS));
+                orderPartners.ORDID = Convert.ToInt32(recordSiparis.Data.SAP_SIPARIS_REFERANS);
                 orderPartners.PARVW = "WE";
                 orderPartners.PARTNER = recordSiparis.Data.SEVK_CARI_SAP_KODU ?? string.Empty;
                 partners[1] = orderPartners;
 
-                ZCRM_S_ORDERPARTNER[] orderHeaderPartners = partners;
-
 
                 _siparisHeader.IS_HEADERIN = _isheaderin;
                 _siparisHeader.IS_M_B2BOPTS = _isZTB2BOAPIOPTS;
-                _siparisHeader.IT_HEADERPARTNER = orderHeaderPartners;
+                _siparisHeader.IT_HEADERPARTNER = partners;
                 _siparisHeader.IV_KUNNR = recordSiparis.Data.SAP_CARIKOD;
                 _siparisHeader.IV_SAPID = "";
                 // IV_ORDID is sent as 0. The order reference travels only on the items, conditions
                 // and partners.
                 _siparisHeader.IV_ORDID = 0;
 
-                var yourString = ToJson(_siparisHeader); //json formatında string olarak tostringlenmesi 
-
                 try
                 {
-                    var response1 = await client.ZCRM_F_SIPARIS_YARATAsync(_siparisHeader);
+                    var sapResponse = await client.ZCRM_F_SIPARIS_YARATAsync(_siparisHeader);
 
-                    if (response1 != null)
+                    if (sapResponse != null)
                     {
                         ResponseDto<PostRecordDto> writeBack;
                         // A non-empty EV_SAPID means the order was created. The ERP number, the
                         // result text, today's date, the status value and transfer flag 1 are
                         // written back to the record.
-                        if (!string.IsNullOrEmpty(response1.ZCRM_F_SIPARIS_YARATResponse.EV_SAPID))
+                        if (!string.IsNullOrEmpty(sapResponse.ZCRM_F_SIPARIS_YARATResponse.EV_SAPID))
                         {
                             var dataUpdateSap = new List<KeyValue>
                             {
-                                new KeyValue("SIPARIS_NO_SAP", response1.ZCRM_F_SIPARIS_YARATResponse.EV_SAPID),
-                                new KeyValue("SAP_SONUC", response1.ZCRM_F_SIPARIS_YARATResponse.EV_RETURN),
+                                new KeyValue("SIPARIS_NO_SAP", sapResponse.ZCRM_F_SIPARIS_YARATResponse.EV_SAPID),
+                                new KeyValue("SAP_SONUC", sapResponse.ZCRM_F_SIPARIS_YARATResponse.EV_RETURN),
                                 new KeyValue("SIPARIS_OLUSTURMA_TARIHI", DateTime.Now.ToString("dd-MM-yyyy")),
-                                new KeyValue("SIPARIS_DURUMU", string.IsNullOrEmpty(response1.ZCRM_F_SIPARIS_YARATResponse.EV_SAPID) ? "" : "08613c25-1e35-420e-b043-08ce07fa22ec") //Yönetici onayında
+                                new KeyValue("SIPARIS_DURUMU", string.IsNullOrEmpty(sapResponse.ZCRM_F_SIPARIS_YARATResponse.EV_SAPID) ? "" : "08613c25-1e35-420e-b043-08ce07fa22ec") //Yönetici onayında
                                 ,
                                 new KeyValue("SAP_AKTARIM_DURUMU", "1")
                             };
@@ -291,7 +285,7 @@ namespace RalneTo.SapSiparis.Web.Api.Services
                             // stored with transfer flag 9.
                             var dataUpdateSap = new List<KeyValue>
                             {
-                                new KeyValue("SAP_SONUC", response1.ZCRM_F_SIPARIS_YARATResponse.EV_RETURN),
+                                new KeyValue("SAP_SONUC", sapResponse.ZCRM_F_SIPARIS_YARATResponse.EV_RETURN),
                                 new KeyValue("SAP_AKTARIM_DURUMU", "9")
                             };
 
@@ -302,7 +296,7 @@ namespace RalneTo.SapSiparis.Web.Api.Services
                         // the response names the ERP's text and the CRM's error.
                         if (!writeBack.IsOk)
                         {
-                            response.Data = $"{response1.ZCRM_F_SIPARIS_YARATResponse.EV_RETURN} CRM'e Yazılamadı: {writeBack.ErrorMessage}";
+                            response.Data = $"{sapResponse.ZCRM_F_SIPARIS_YARATResponse.EV_RETURN} CRM'e Yazılamadı: {writeBack.ErrorMessage}";
                             response.IsOk = false;
                             logger.Error(response.Data);
                             return response;
@@ -310,7 +304,7 @@ namespace RalneTo.SapSiparis.Web.Api.Services
 
                         // IsOk is true whenever the ERP's answer was written back, including a
                         // rejection. In that case Data holds EV_RETURN instead of the success text.
-                        response.Data = string.IsNullOrEmpty(response1.ZCRM_F_SIPARIS_YARATResponse.EV_SAPID) ? response1.ZCRM_F_SIPARIS_YARATResponse.EV_RETURN :"Aktarım Başarılı";
+                        response.Data = string.IsNullOrEmpty(sapResponse.ZCRM_F_SIPARIS_YARATResponse.EV_SAPID) ? sapResponse.ZCRM_F_SIPARIS_YARATResponse.EV_RETURN :"Aktarım Başarılı";
                         response.IsOk = true;
                         return response;
                     }
