@@ -172,7 +172,7 @@ namespace CalvaRia.WorkerService.Services
         {
             // Setting SERI_DURUMU is what takes the batch off the no-result list on later runs, so
             // this update must come last, after all results are saved.
-            var seriPostRecord = await apiRecordHelper.UpdateRecordAsync("seri", seriRecord.SeriRecordId, new List<KeyValue>
+            await apiRecordHelper.UpdateRecordAsync("seri", seriRecord.SeriRecordId, new List<KeyValue>
             {
                 new("DOSYA_NUMARASI", dosyaNumarasi),
                 new("SERI_DURUMU", "5D86EFB1765B496E8C120BBF437CB6E6"),
@@ -188,7 +188,7 @@ namespace CalvaRia.WorkerService.Services
         /// </summary>
         private async Task UnsuccessSeriBaslikGuncelleAsync(SeriRecord seriRecord, string sapMessage)
         {
-            var seriPostRecord = await apiRecordHelper.UpdateRecordAsync("seri", seriRecord.SeriRecordId, new List<KeyValue>
+            await apiRecordHelper.UpdateRecordAsync("seri", seriRecord.SeriRecordId, new List<KeyValue>
             {
                 new("ACIKLAMA", sapMessage),  // SAP'den dönen mesajı kaydet
             });
@@ -242,17 +242,17 @@ namespace CalvaRia.WorkerService.Services
             return parametreRecordId!;
         }
 
-        public async Task<string> GetId(string mts, string publicid)
+        public async Task<string> GetId(string parametreKodu, string urunRecordId)
         {
             // An empty string means "not found"; callers test it with IsNullOrEmpty and create the
             // record.
             var id = "";
             var criterias = new List<Criteria>();
 
-            var criteria = new Criteria { Number = 1, FieldFormulaName = "PARAMETRE_KODU", OperatorName = "equals", Value = mts };
+            var criteria = new Criteria { Number = 1, FieldFormulaName = "PARAMETRE_KODU", OperatorName = "equals", Value = parametreKodu };
             criterias.Add(criteria);
 
-            criteria = new Criteria { Number = 2, FieldFormulaName = "URUN", OperatorName = "equals", Value = publicid };
+            criteria = new Criteria { Number = 2, FieldFormulaName = "URUN", OperatorName = "equals", Value = urunRecordId };
             criterias.Add(criteria);
 
             var request = new GetRecordsRequest

@@ -4,13 +4,13 @@ namespace Landanor.ApiClient.Model;
 /// </summary>
 public class KeyValueType
 {
-    public KeyValueType(string key, string value, string valueType, int valueTypeId, bool isIsPublicIdValue)
+    public KeyValueType(string key, string value, string valueType, int valueTypeId, bool isPublicIdValue)
     {
         Key = key;
         Value = value;
         ValueType = valueType;
         ValueTypeId = valueTypeId;
-        IsPublicIdValue = isIsPublicIdValue;
+        IsPublicIdValue = isPublicIdValue;
     }
     public KeyValueType()
     {
