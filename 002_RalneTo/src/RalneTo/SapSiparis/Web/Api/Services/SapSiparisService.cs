@@ -261,13 +261,13 @@ namespace RalneTo.SapSiparis.Web.Api.Services
 
                     if (sapResponse != null)
                     {
-                        ResponseDto<PostRecordDto> writeBack;
+                        List<KeyValue> dataUpdateSap;
                         // A non-empty EV_SAPID means the order was created. The ERP number, the
                         // result text, today's date, the status value and transfer flag 1 are
                         // written back to the record.
                         if (!string.IsNullOrEmpty(sapResponse.ZCRM_F_SIPARIS_YARATResponse.EV_SAPID))
                         {
-                            var dataUpdateSap = new List<KeyValue>
+                            dataUpdateSap = new List<KeyValue>
                             {
                                 new KeyValue("SIPARIS_NO_SAP", sapResponse.ZCRM_F_SIPARIS_YARATResponse.EV_SAPID),
                                 new KeyValue("SAP_SONUC", sapResponse.ZCRM_F_SIPARIS_YARATResponse.EV_RETURN),
@@ -276,21 +276,19 @@ namespace RalneTo.SapSiparis.Web.Api.Services
                                 ,
                                 new KeyValue("SAP_AKTARIM_DURUMU", "1")
                             };
-
-                            writeBack = await _serviceHelper.UpdateRecordAsync("siparis", recordId, dataUpdateSap);
                         }
                         else
                         {
                             // No ERP number means the order was rejected. The ERP message is
                             // stored with transfer flag 9.
-                            var dataUpdateSap = new List<KeyValue>
+                            dataUpdateSap = new List<KeyValue>
                             {
                                 new KeyValue("SAP_SONUC", sapResponse.ZCRM_F_SIPARIS_YARATResponse.EV_RETURN),
                                 new KeyValue("SAP_AKTARIM_DURUMU", "9")
                             };
-
-                            writeBack = await _serviceHelper.UpdateRecordAsync("siparis", recordId, dataUpdateSap);
                         }
+
+                        var writeBack = await _serviceHelper.UpdateRecordAsync("siparis", recordId, dataUpdateSap);
 
                         // An ERP answer that could not be written back to the record is a failure:
                         // the response names the ERP's text and the CRM's error.
