@@ -20,7 +20,8 @@ public class MaintenanceMode {
     }
     /// <summary>
     /// Builds a new connection each call, after stopping the one before; a start failure is
-    /// reported in Message with IsOk left false, not thrown.
+    /// reported in Message with IsOk left false, not thrown, and the connection is dropped so
+    /// that a later check connects again.
     /// </summary>
     public async Task<BaseResponse> ConnectHubAsync(CancellationToken cancellationToken = default) {
         var response = new BaseResponse();
@@ -33,20 +34,18 @@ public class MaintenanceMode {
             response.IsOk = true;
         } catch (Exception ex) {
             response.Message = ex.Message;
+            await StopConnectionAsync(cancellationToken);
         }
         return response;
     }
     /// <summary>
-    /// A failed connect is returned, and the connection is dropped so that a later check connects
-    /// again.
+    /// A failed connect is returned.
     /// </summary>
     public async Task<BaseResponse> CheckMaintenanceModeAsync(CancellationToken cancellationToken = default) {
         if (connection is null) {
             var connected = await ConnectHubAsync(cancellationToken);
-            if (!connected.IsOk) {
-                await StopConnectionAsync(cancellationToken);
+            if (!connected.IsOk)
                 return connected;
-            }
         }
         // Registers a handler each call; repeated calls add duplicate handlers.
         connection.On<MaintenanceModeResponse>("MaintenanceModeChannel", async (result) => {
