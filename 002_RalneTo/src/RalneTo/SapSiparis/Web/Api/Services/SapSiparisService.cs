@@ -81,12 +81,12 @@ namespace RalneTo.SapSiparis.Web.Api.Services
             {
                 OperationContext.Current.OutgoingMessageProperties[HttpRequestMessageProperty.Name] = requestProperty;
 
-                ZCRM_F_SIPARIS_YARAT _siparisHeader = new ZCRM_F_SIPARIS_YARAT();
+                ZCRM_F_SIPARIS_YARAT siparisRequest = new ZCRM_F_SIPARIS_YARAT();
 
                 ZSOAPISALESORDHDR _isheaderin = new ZSOAPISALESORDHDR();
                 ZTB2BOAPIOPTS _isZTB2BOAPIOPTS = new ZTB2BOAPIOPTS();
 
-                var logDate = DateTime.Now.ToString("yyyyMMdd");
+                var siparisTarihi = DateTime.Now.ToString("yyyyMMdd");
                 string orderId = recordSiparis.Data.SAP_SIPARIS_REFERANS;
 
                 _isheaderin.AUART = "TA"; //siparis tipi
@@ -105,14 +105,14 @@ namespace RalneTo.SapSiparis.Web.Api.Services
                 _isheaderin.VSART = "";
                 _isheaderin.INCLINST = "";
                 _isheaderin.EXHIBITION = "";
-                _isheaderin.KETDAT = logDate; //siparis tarihi
+                _isheaderin.KETDAT = siparisTarihi; //siparis tarihi
                 _isheaderin.AUGRU = recordSiparis.Data.SIPRIS_NEDENI_SAP;
                 _isheaderin.HDRTXT = recordSiparis.Data.SIPARIS_ACIKLAMASI;
                 _isheaderin.EMPLOYEE_SAP = recordSiparis.Data.ILGILI_KISI_SAP_KOD;  //siparisi veren personelın sap kodu
-                string EmployeeOapiValue = recordSiparis.Data.EMPLOYEE_OAPI;
+                string employeeOapi = recordSiparis.Data.EMPLOYEE_OAPI;
                 // EMPLOYEE_OAPI is set only when the value is non-empty; otherwise the field keeps
                 // its default.
-                if (!String.IsNullOrEmpty(EmployeeOapiValue) )
+                if (!String.IsNullOrEmpty(employeeOapi) )
                 {
                     _isheaderin.EMPLOYEE_OAPI = Convert.ToInt32(recordSiparis.Data.EMPLOYEE_OAPI) ?? 0;  //siparisi veren personelin e-posta dogrulanmis mi
                 }
@@ -162,7 +162,7 @@ namespace RalneTo.SapSiparis.Web.Api.Services
                 {
                     // SAP_SATIR_NO is compared as whatever type the dynamic record holds; if that
                     // is a string, "10" sorts before "2".
-                    var conData = result.Data.OrderBy(x => x.SAP_SATIR_NO).ToList();
+                    var siraliKalemler = result.Data.OrderBy(x => x.SAP_SATIR_NO).ToList();
 
                     // Both arrays are sized from the unsorted count but filled in SAP_SATIR_NO
                     // order through the shared index, so item and condition n always describe the
@@ -170,22 +170,22 @@ namespace RalneTo.SapSiparis.Web.Api.Services
                     ZCRM_S_ORDERITEM[] orderItems = new ZCRM_S_ORDERITEM[result.Data.Count];
                     ZCRM_S_ORDERCOND[] orderCond = new ZCRM_S_ORDERCOND[result.Data.Count];
                     int count = 0;
-                    foreach (var record in conData)
+                    foreach (var record in siraliKalemler)
                     {
-                        string OvHdrItemId = record.SAP_SATIR_NO;
-                        string OvFiyatItem = record.TOPLAM_KDV_DAHIL_FIYAT;
-                        string OvUrunKodu = record.XURUN_KODU;
-                        string OvDesiValue = record.MIKTAR;
+                        string satirNo = record.SAP_SATIR_NO;
+                        string fiyat = record.TOPLAM_KDV_DAHIL_FIYAT;
+                        string urunKodu = record.XURUN_KODU;
+                        string miktar = record.MIKTAR;
 
                         // A price that fails to parse under tr-TR stops the transfer, so no line
                         // goes out without its price. NumberStyles.Any together with tr-TR reads
                         // "1.234,56" as 1234.56.
-                        if (decimal.TryParse(OvFiyatItem, NumberStyles.Any, trCulture, out decimal priceValue))
+                        if (decimal.TryParse(fiyat, NumberStyles.Any, trCulture, out decimal priceValue))
                         {
                             orderCond[count] = new ZCRM_S_ORDERCOND
                             {
                                 ORDID = Convert.ToInt32(orderId),
-                                ITM_NUMBER = OvHdrItemId.ToString(),
+                                ITM_NUMBER = satirNo,
                                 KSCHL = "PR00",
                                 KBETR = priceValue,
                                 WAERS = ""
@@ -193,7 +193,7 @@ namespace RalneTo.SapSiparis.Web.Api.Services
                         }
                         else
                         {
-                            response.Data = $"{OvHdrItemId} Numaralı Kalemin Fiyatı Okunamadı";
+                            response.Data = $"{satirNo} Numaralı Kalemin Fiyatı Okunamadı";
                             response.IsOk = false;
                             logger.Info(response.Data);
                             return response;
@@ -202,9 +202,9 @@ namespace RalneTo.SapSiparis.Web.Api.Services
                         orderItems[count] = new ZCRM_S_ORDERITEM
                         {
                             ORDID = Convert.ToInt32(orderId),
-                            ITM_NUMBER = OvHdrItemId.ToString(),
-                            MATNR = OvUrunKodu,
-                            KWMENG = Convert.ToInt32(OvDesiValue),
+                            ITM_NUMBER = satirNo,
+                            MATNR = urunKodu,
+                            KWMENG = Convert.ToInt32(miktar),
                             VRKME = "",
                             KOEIN = "",
                             WERKS = "",
@@ -217,8 +217,8 @@ namespace RalneTo.SapSiparis.Web.Api.Services
                         count++;
                     }
 
-                    _siparisHeader.IT_HEADERITEM = orderItems;
-                    _siparisHeader.IT_HEADERCOND = orderCond;
+                    siparisRequest.IT_HEADERITEM = orderItems;
+                    siparisRequest.IT_HEADERCOND = orderCond;
                 }
                 else
                 {
@@ -233,31 +233,31 @@ namespace RalneTo.SapSiparis.Web.Api.Services
                 // items.
                 var partners = new ZCRM_S_ORDERPARTNER[2];
 
-                ZCRM_S_ORDERPARTNER orderPartners = new ZCRM_S_ORDERPARTNER();
-                orderPartners.ORDID = Convert.ToInt32(recordSiparis.Data.SAP_SIPARIS_REFERANS);
-                orderPartners.PARVW = "AG";
-                orderPartners.PARTNER = recordSiparis.Data.SAP_CARIKOD ?? string.Empty;
-                partners[0] = orderPartners;
+                ZCRM_S_ORDERPARTNER orderPartner = new ZCRM_S_ORDERPARTNER();
+                orderPartner.ORDID = Convert.ToInt32(recordSiparis.Data.SAP_SIPARIS_REFERANS);
+                orderPartner.PARVW = "AG";
+                orderPartner.PARTNER = recordSiparis.Data.SAP_CARIKOD ?? string.Empty;
+                partners[0] = orderPartner;
 
-                orderPartners = new ZCRM_S_ORDERPARTNER();
-                orderPartners.ORDID = Convert.ToInt32(recordSiparis.Data.SAP_SIPARIS_REFERANS);
-                orderPartners.PARVW = "WE";
-                orderPartners.PARTNER = recordSiparis.Data.SEVK_CARI_SAP_KODU ?? string.Empty;
-                partners[1] = orderPartners;
+                orderPartner = new ZCRM_S_ORDERPARTNER();
+                orderPartner.ORDID = Convert.ToInt32(recordSiparis.Data.SAP_SIPARIS_REFERANS);
+                orderPartner.PARVW = "WE";
+                orderPartner.PARTNER = recordSiparis.Data.SEVK_CARI_SAP_KODU ?? string.Empty;
+                partners[1] = orderPartner;
 
 
-                _siparisHeader.IS_HEADERIN = _isheaderin;
-                _siparisHeader.IS_M_B2BOPTS = _isZTB2BOAPIOPTS;
-                _siparisHeader.IT_HEADERPARTNER = partners;
-                _siparisHeader.IV_KUNNR = recordSiparis.Data.SAP_CARIKOD;
-                _siparisHeader.IV_SAPID = "";
+                siparisRequest.IS_HEADERIN = _isheaderin;
+                siparisRequest.IS_M_B2BOPTS = _isZTB2BOAPIOPTS;
+                siparisRequest.IT_HEADERPARTNER = partners;
+                siparisRequest.IV_KUNNR = recordSiparis.Data.SAP_CARIKOD;
+                siparisRequest.IV_SAPID = "";
                 // IV_ORDID is sent as 0. The order reference travels only on the items, conditions
                 // and partners.
-                _siparisHeader.IV_ORDID = 0;
+                siparisRequest.IV_ORDID = 0;
 
                 try
                 {
-                    var sapResponse = await client.ZCRM_F_SIPARIS_YARATAsync(_siparisHeader);
+                    var sapResponse = await client.ZCRM_F_SIPARIS_YARATAsync(siparisRequest);
 
                     if (sapResponse != null)
                     {
