@@ -10,20 +10,20 @@ namespace RalneTo.SapSiparis.WebApi.Client
         public static LordaRel.ZCRM_Siparis_YaratClient GetClient(SapOptions sapOptions)
         {
             // Transport security means the endpoint must be HTTPS.
-            WSHttpBinding _serviceBinding = new WSHttpBinding(SecurityMode.Transport);
-            _serviceBinding.MessageEncoding = WSMessageEncoding.Text;
-            _serviceBinding.MaxReceivedMessageSize = int.MaxValue;
+            WSHttpBinding binding = new WSHttpBinding(SecurityMode.Transport);
+            binding.MessageEncoding = WSMessageEncoding.Text;
+            binding.MaxReceivedMessageSize = int.MaxValue;
             // All four timeouts are ten minutes, which allows slow ERP order creation to finish.
-            _serviceBinding.OpenTimeout = new TimeSpan(0, 10, 0);
-            _serviceBinding.CloseTimeout = new TimeSpan(0, 10, 0);
-            _serviceBinding.SendTimeout = new TimeSpan(0, 10, 0);
-            _serviceBinding.ReceiveTimeout = new TimeSpan(0, 10, 0);
+            binding.OpenTimeout = new TimeSpan(0, 10, 0);
+            binding.CloseTimeout = new TimeSpan(0, 10, 0);
+            binding.SendTimeout = new TimeSpan(0, 10, 0);
+            binding.ReceiveTimeout = new TimeSpan(0, 10, 0);
 
-            EndpointAddress _serviceEndpointAddress =
+            EndpointAddress endpointAddress =
                 new EndpointAddress(sapOptions.SapServicesEndPoint);
 
             // A new client is created on every call; the caller must close or dispose it.
-            return new ZCRM_Siparis_YaratClient(_serviceBinding,_serviceEndpointAddress);
+            return new ZCRM_Siparis_YaratClient(binding,endpointAddress);
         }
     }
 }

@@ -18,7 +18,7 @@ namespace RalneTo.SapSiparis.Web.Api.Filters
             if (string.IsNullOrWhiteSpace(authorizationKey)|| authorizationKey != Env.GetString("AuthorizationKey"))
             {
                 // Setting Result short-circuits the action, so the controller never runs.
-                context.Result = new StatusCodeResult(Convert.ToInt32(HttpStatusCode.Unauthorized));
+                context.Result = new StatusCodeResult(StatusCodes.Status401Unauthorized);
             }
 
             base.OnActionExecuting(context);
