@@ -88,13 +88,13 @@ namespace SharedLibrary.Helpers
         /// Both criteria must use the numbers 1 and 2 referenced by "{1},{2}". Like the
         /// single-field lookup, it returns an empty string when nothing is found.
         /// </summary>
-        public async Task<string> GetRecordIdTwoCriteria(string objectKey, string viewFilterFormulaName, string fieldName, string value,string kodFieldName,string kodQ)
+        public async Task<string> GetRecordIdTwoCriteria(string objectKey, string viewFilterFormulaName, string fieldName, string value,string kodFieldName,string kodValue)
         {
 
 
             List<Criteria> criterias = new List<Criteria>();
             CriteriaHelper.AddCriteria(criterias, 1, fieldName, "equals", value, null);
-            CriteriaHelper.AddCriteria(criterias, 2, kodFieldName, "equals", kodQ, null);
+            CriteriaHelper.AddCriteria(criterias, 2, kodFieldName, "equals", kodValue, null);
 
             var response = await _apiClient.GetRecords(new GetRecordsRequest()
             {

@@ -97,13 +97,13 @@ namespace SharedLibrary.Helper.ServicesHelper
         /// The apiClient parameter is the client queried, not the one this helper holds.
         /// Returns the first match's PUBLICID, or an empty string when nothing matches.
         /// </summary>
-        public async Task<ResponseDto<string>> GetRecordIdTwoCriteria(string objectKey, string viewFilterFormulaName,string operatorName,string QoperatorName, string fieldName, string value, ApiClient apiClient ,string kodFieldName, string kodQ)
+        public async Task<ResponseDto<string>> GetRecordIdTwoCriteria(string objectKey, string viewFilterFormulaName,string operatorName,string kodOperatorName, string fieldName, string value, ApiClient apiClient ,string kodFieldName, string kodValue)
         {
             var criterias = new List<Criteria>();
             CriteriaHelper.AddCriteria(criterias, 1, fieldName, operatorName, value);
             // CriteriaExpression "{1},{2}" refers to the criteria by the indexes given here, so
             // the two must stay in step.
-            CriteriaHelper.AddCriteria(criterias, 2, kodFieldName, QoperatorName, kodQ);
+            CriteriaHelper.AddCriteria(criterias, 2, kodFieldName, kodOperatorName, kodValue);
             var results = await apiClient.GetRecords(new GetRecordsRequest
             {
                 CustomObjectKey = objectKey,
