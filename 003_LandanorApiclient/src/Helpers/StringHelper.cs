@@ -146,9 +146,8 @@ public static class StringHelper
     }
     internal static FieldValueModel MapWithFormula(this HttpRequestDto item, string fieldFormula)
     {
-        var commandValue = new FieldValueModel();
         // Never returns null. A missing field gives a new empty model.
-        return item.FieldValues.FirstOrDefault(x => x.Key == fieldFormula).Value ?? commandValue;
+        return item.FieldValues.FirstOrDefault(x => x.Key == fieldFormula).Value ?? new FieldValueModel();
     }
     internal static string MapWithPublicIdCulture(this HttpRequestDto item, string fieldPublicId, CultureInfo? culture = null, string dateFormat = "d", string dateTimeFormat = "G")
     {
@@ -243,8 +242,7 @@ public static class StringHelper
         if (string.IsNullOrWhiteSpace(text))
             return false;
 
-        Guid newGuid;
-        return Guid.TryParse(text, out newGuid);
+        return Guid.TryParse(text, out _);
     }
     public static bool IsNotGuid(this string text)
     {
@@ -267,9 +265,9 @@ public static class StringHelper
     {
         // Text without "|" always returns false. An empty part, such as one after a trailing "|",
         // returns true.
-        if (text.Contains("|"))
+        if (text.Contains(ConstHelper.SYSTEM_SPERATOR))
         {
-            var parts = text.Split('|');
+            var parts = text.Split(ConstHelper.SYSTEM_SPERATOR);
             foreach (var part in parts)
             {
                 if (part.IsPublicId() == false)
