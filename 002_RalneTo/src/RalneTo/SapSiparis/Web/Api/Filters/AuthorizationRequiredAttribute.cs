@@ -1,5 +1,4 @@
 using System;
-using System.Net;
 using DotNetEnv;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
